@@ -12,5 +12,14 @@ namespace IxleLix.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8732")]
+        public string UrlIxleLix {
+            get {
+                return ((string)(this["UrlIxleLix"]));
+            }
+        }
     }
 }

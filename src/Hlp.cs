@@ -175,7 +175,7 @@ namespace IxleLix
                 Parameters.Save(true);
 
                 // Work files/Results folder: Does not need to be checked all the time now as it is done at start-up
-                ResultFilesFolder = Parameters.GetItemValue("Application", "Parameters", "AlternativeResultsFolder");
+                ResultFilesFolder = Parameters.GetItemValue("Application", "Parameters", "AlternativeResultsFolder") ?? "";
                 if (ResultFilesFolder == "")
                 {
                     ResultFilesFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\IxleLix";
@@ -185,7 +185,7 @@ namespace IxleLix
                 if (!Directory.Exists(ResultFilesFolder)) Directory.CreateDirectory(ResultFilesFolder);
 
                 // Work files/PIF folder:
-                PifFolder = Parameters.GetItemValue("Application", "Parameters", "PifFolder");
+                PifFolder = Parameters.GetItemValue("Application", "Parameters", "PifFolder") ?? "";
                 if (PifFolder == "") PifFolder = WorkFilesFolder + "\\PIF"; // Use standard work files folder
 
                 // Load profiles file:

@@ -1,0 +1,59 @@
+// Stand-in for the program's website (Hlp.UrlIxleLix): serves the files under stubs/website/ by URL path
+// on http://127.0.0.1:8732, and 404 for anything else.
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+
+namespace Servers
+{
+    public class Website
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string root;
+
+        public Website(string root, string prefix)
+        {
+            this.root = Path.GetFullPath(root);
+            listener.Prefixes.Add(prefix);
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (Exception) { return; }
+                try
+                {
+                    string path = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/');
+                    string file = Path.GetFullPath(Path.Combine(root, path));
+                    if (file.StartsWith(root) && File.Exists(file))
+                    {
+                        byte[] data = File.ReadAllBytes(file);
+                        context.Response.ContentLength64 = data.Length;
+                        context.Response.OutputStream.Write(data, 0, data.Length);
+                    }
+                    else
+                    {
+                        context.Response.StatusCode = 404;
+                    }
+                }
+                catch (Exception) { context.Response.StatusCode = 500; }
+                context.Response.Close();
+            }
+        }
+    }
+}

@@ -1042,7 +1042,7 @@ namespace IxleLix
                 if (MailmarkRecords != null)
                 {
                     // For job "123" this writes "...\mailmark\system\item_data_123.csv".
-                    ProcessorResponse r = MailmarkRecords.ExportItemDataCsv(string.Format("{0}\\item_data_{1}.csv", Folder, JobID));
+                    Response r = MailmarkRecords.ExportItemDataCsv(string.Format("{0}\\item_data_{1}.csv", Folder, JobID));
                     // If the export fails, processStep stays "execute_processing" and the next
                     // tick tries again.
                     if (r.Success)
@@ -1145,7 +1145,7 @@ namespace IxleLix
 
             MailmarkRecords.BatchReference = JobMailmark.GetItemValue("job_reference");
             MailmarkRecords.ContainerType = JobMailmark.GetItemValue("container_type");
-            ProcessorResponse r = MailmarkRecords.ExportItemDataCsv(itemDataFileName);
+            Response r = MailmarkRecords.ExportItemDataCsv(itemDataFileName);
 			if (r.Success)
 			{
 				Hlp.ProgressMessage = "Completed Data Export at: " + Hlp.FormatDateTime(DateTime.Now);

@@ -48,6 +48,7 @@ namespace IxleLix
         public static int FormHeight = 470;
         public static int FormWidth2 = 750;
         public static int FormHeight2 = 530;
+        public static int A4Height = 842;
 
         public static Mailmark_Job Mailmark_Job = null;
         public static Mailmark_Manifest Mailmark_Manifest = null;
@@ -1185,7 +1186,7 @@ namespace IxleLix
             return result;
         }
 
-        public static void SetListViewValue(ListView control, string value, bool setfirst)
+        public static void SetListViewValue(ListView control, string value, bool setfirst = false)
         {
             int i = 0;
             foreach (ListViewItem item in control.Items)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using TBarCode;
 using System.Linq;
 using System.Dynamic;
 

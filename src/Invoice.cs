@@ -112,7 +112,7 @@ namespace IxleLix
         private void writeRecipientNameAddress(PdfContentByte cb)
         {
             BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
-            cb.SetColorFill(BaseColor.BLACK);
+            cb.SetColorFill(BaseColor.Black);
             cb.SetFontAndSize(bf, 11);
             cb.BeginText();
 
@@ -156,7 +156,7 @@ namespace IxleLix
         private void writeInvoiceDetails(PdfContentByte cb)
         {
             BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA_BOLD, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
-            cb.SetColorFill(BaseColor.BLACK);
+            cb.SetColorFill(BaseColor.Black);
             cb.SetFontAndSize(bf, 11);
 
             // Invoice No
@@ -203,7 +203,7 @@ namespace IxleLix
         {
             int rowtop = 536;
             BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
-            cb.SetColorFill(BaseColor.BLACK);
+            cb.SetColorFill(BaseColor.Black);
             cb.SetFontAndSize(bf, 9);
 
             foreach (InvoiceLine ivl in InvoiceLines)

@@ -69,7 +69,7 @@ namespace IxleLix {
 					// address lines. Text that does not fit is not given extra room.
 					cell.FixedHeight = Convert.ToInt64(verticalGap);
 					cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-					cell.BackgroundColor = BaseColor.WHITE;
+					cell.BackgroundColor = BaseColor.White;
 
 					Paragraph text = new Paragraph();
 					text.Alignment = Element.ALIGN_LEFT;
@@ -171,7 +171,7 @@ namespace IxleLix {
 				cellBarcode.Border = 0;
 				cellBarcode.HorizontalAlignment = Element.ALIGN_RIGHT;
 				cellBarcode.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cellBarcode.BackgroundColor = BaseColor.WHITE;
+				cellBarcode.BackgroundColor = BaseColor.White;
 				cellBarcode.PaddingRight = 8;
 				table.AddCell(cellBarcode);
 
@@ -181,7 +181,7 @@ namespace IxleLix {
 				// from the page.
 				cell.FixedHeight = 164;
 				cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cell.BackgroundColor = BaseColor.WHITE;
+				cell.BackgroundColor = BaseColor.White;
 
 				Paragraph text = new Paragraph();
 				text.Alignment = Element.ALIGN_LEFT;
@@ -273,7 +273,7 @@ namespace IxleLix {
 				cellBarcode.Border = 0;
 				cellBarcode.HorizontalAlignment = Element.ALIGN_RIGHT;
 				cellBarcode.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cellBarcode.BackgroundColor = BaseColor.WHITE;
+				cellBarcode.BackgroundColor = BaseColor.White;
 				cellBarcode.PaddingRight = 8;
 				table.AddCell(cellBarcode);
 
@@ -282,7 +282,7 @@ namespace IxleLix {
 				// Rounded to whole points, so seven rows take 763 points.
 				cell.FixedHeight = Convert.ToInt32(verticalGap);
 				cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cell.BackgroundColor = BaseColor.WHITE;
+				cell.BackgroundColor = BaseColor.White;
 
 				Paragraph text = new Paragraph();
 				text.Alignment = Element.ALIGN_LEFT;
@@ -370,7 +370,7 @@ namespace IxleLix {
 				cellBarcode.Border = 0;
 				cellBarcode.HorizontalAlignment = Element.ALIGN_RIGHT;
 				cellBarcode.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cellBarcode.BackgroundColor = BaseColor.WHITE;
+				cellBarcode.BackgroundColor = BaseColor.White;
 				cellBarcode.PaddingRight = 8;
 				table.AddCell(cellBarcode);
 
@@ -378,7 +378,7 @@ namespace IxleLix {
 				cell.Border = 0;
 				cell.FixedHeight = Convert.ToInt32(verticalGap);
 				cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cell.BackgroundColor = BaseColor.WHITE;
+				cell.BackgroundColor = BaseColor.White;
 
 				Paragraph text = new Paragraph();
 				text.Alignment = Element.ALIGN_LEFT;
@@ -474,7 +474,7 @@ namespace IxleLix {
 				cellBarcode.Border = 0;
 				cellBarcode.HorizontalAlignment = Element.ALIGN_RIGHT;
 				cellBarcode.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cellBarcode.BackgroundColor = BaseColor.WHITE;
+				cellBarcode.BackgroundColor = BaseColor.White;
 				cellBarcode.PaddingRight = 8;
 				table.AddCell(cellBarcode);
 
@@ -483,7 +483,7 @@ namespace IxleLix {
 				cell.Border = 0;
 				cell.FixedHeight = Convert.ToInt32(verticalGap);
 				cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cell.BackgroundColor = BaseColor.WHITE;
+				cell.BackgroundColor = BaseColor.White;
 
 				// Add text with in line line spacing.
 				Paragraph text = new Paragraph();
@@ -590,7 +590,7 @@ namespace IxleLix {
 				cellBarcode.Border = 0;
 				cellBarcode.HorizontalAlignment = Element.ALIGN_RIGHT;
 				cellBarcode.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cellBarcode.BackgroundColor = BaseColor.WHITE;
+				cellBarcode.BackgroundColor = BaseColor.White;
 				cellBarcode.PaddingRight = 8;
 				table.AddCell(cellBarcode);
 
@@ -599,7 +599,7 @@ namespace IxleLix {
 				cell.Border = 0;
 				cell.FixedHeight = Convert.ToInt32(verticalGap);
 				cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cell.BackgroundColor = BaseColor.WHITE;
+				cell.BackgroundColor = BaseColor.White;
 
 				// Add text with in line line spacing.
 				Paragraph text = new Paragraph();
@@ -699,7 +699,7 @@ namespace IxleLix {
 				cellBarcode.Border = 0;
 				cellBarcode.HorizontalAlignment = Element.ALIGN_RIGHT;
 				cellBarcode.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cellBarcode.BackgroundColor = BaseColor.WHITE;
+				cellBarcode.BackgroundColor = BaseColor.White;
 				cellBarcode.PaddingRight = 8;
 				table.AddCell(cellBarcode);
 
@@ -707,7 +707,7 @@ namespace IxleLix {
 				cell.Border = 0;
 				cell.FixedHeight = Convert.ToInt32(verticalGap);
 				cell.VerticalAlignment = Element.ALIGN_MIDDLE;
-				cell.BackgroundColor = BaseColor.WHITE;
+				cell.BackgroundColor = BaseColor.White;
 
 				Paragraph text = new Paragraph();
 				text.Alignment = Element.ALIGN_LEFT;

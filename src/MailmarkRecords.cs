@@ -15,6 +15,7 @@ namespace IxleLix
     /// </summary>
     public class MailmarkRecords : List<MailmarkRecord>
     {
+        public static int LabelFontSize = 9;
         public long Weight = 0;
         public long ItemCount = 0;
         public int MailerId = 0;

@@ -9,7 +9,6 @@ using TECIT.TBarCode;
 using System.Security.Cryptography;
 using System.Xml.XPath;
 using System.ServiceModel;
-using ListFunctions;
 
 namespace IxleLix
 {

@@ -151,7 +151,7 @@ namespace IxleLix {
                   ErrorMessage = "Top row does not appear to contain valid column names. Please ensure that the file complies with all the naming requirements listed on the upload page before trying again.";
                   break;
                 }
-                else if (rowData.ContainsCount(",") < 4) {
+                else if (Hlp.ContainsCount(rowData, ",") < 4) {
                   ErrorNumber = 12;
                   ErrorMessage = "Data file does not appear to be comma separated. Please ensure that the file complies with all the naming requirements listed on the upload page before trying again.";
                   break;
@@ -453,7 +453,7 @@ namespace IxleLix {
             ErrorNumber = 11;
             ErrorMessage = "Top row does not appear to contain valid column names. Please ensure that the file complies with all the naming requirements listed on the upload page before trying again.";
           }
-          else if (rowData.ContainsCount(",") < 4) {
+          else if (Hlp.ContainsCount(rowData, ",") < 4) {
             ErrorNumber = 12;
             ErrorMessage = "Data file does not appear to be comma separated. Please ensure that the file complies with all the naming requirements listed on the upload page before trying again.";
           }

@@ -8,7 +8,6 @@ using iTextSharp.text.pdf;
 using System.Diagnostics;
 
 using System.Collections.Generic;
-using ListFunctions;
 using System.Linq;
 
 namespace IxleLix

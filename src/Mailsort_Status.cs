@@ -930,7 +930,7 @@ namespace IxleLix
                 if (Hlp.FileExists(zipFile))
                 {
                     string csvFile = zipFile.Replace(".zip", ".csv");
-                    ZipClass zipClass = Hlp.ZipUnzipCSVFile(zipFile, csvFile);
+                    Response zipClass = Hlp.ZipUnzipCSVFile(zipFile, csvFile);
                     if (zipClass.Success && Hlp.FileExists(csvFile)) { returnValue = true; }
                     returnValue = true;
                 }
@@ -942,7 +942,7 @@ namespace IxleLix
                     if (Hlp.FileExists(zipFile))
                     {
                         string csvFile = zipFile.Replace(".zip", ".csv");
-                        ZipClass zipClass = Hlp.ZipUnzipCSVFile(zipFile, csvFile);
+                        Response zipClass = Hlp.ZipUnzipCSVFile(zipFile, csvFile);
                         if (zipClass.Success && Hlp.FileExists(csvFile)) { returnValue = true; }
                         returnValue = true;
                     }

@@ -1,4 +1,3 @@
-using IxleLix.WSVision;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -161,7 +161,7 @@ namespace IxleLix
 
             // The per-job setting wins. Without it, the last value used on any job applies, and
             // anything other than "Y" leaves the box unchecked.
-            chkProduceBarcodeImages.Checked = jobMailmark.GetItemValue("produce_barcode_images", JobsAll.GetItemValue("AAA", "LastValues", "ProduceBarcodeImages")) == "Y" ? true : false;
+            chkProduceBarcodeImages.Checked = jobMailmark.GetItemValue("produce_barcode_images", JobsAll.GetItemValue("AAA", "LastValues", "produce_barcode_images")) == "Y" ? true : false;
             chkProduceLabels.Checked = jobMailmark.GetItemValue("produce_labels", JobsAll.GetItemValue("AAA", "LastValues", "ProduceLabels")) == "Y" ? true : false;
 
             ManifestID = jobMailmark.GetItemValueLong("manifest_id");
@@ -1095,7 +1095,7 @@ namespace IxleLix
                 ws.Username = p.GetItemValue("UserName", "");
                 ws.Password = p.GetItemValue("Password", "");
 
-                ws.UploadDate = Convert.ToDateTime(jobMailmark.GetItemValue("upload_date", DateTime.Now.ToString("yyyy-MM-dd")));
+                ws.UploadDate = Convert.ToDateTime(jobMailmark.GetItemValue("uploaded_date", DateTime.Now.ToString("yyyy-MM-dd")));
                 Response response = ws.CancelBatch(0, itemDataFileName);
 
                 if (response.Success == true)
@@ -1227,7 +1227,7 @@ namespace IxleLix
                     ws.Username = p.GetItemValue("UserName", "");
                     ws.Password = p.GetItemValue("Password", "");
 
-                    ws.UploadDate = Convert.ToDateTime(jobMailmark.GetItemValue("upload_date", DateTime.Now.ToString("yyyy-MM-dd")));
+                    ws.UploadDate = Convert.ToDateTime(jobMailmark.GetItemValue("uploaded_date", DateTime.Now.ToString("yyyy-MM-dd")));
 
 
                     Response response = ws.RemoveSpoils(itemDataFileName, distinctIds);

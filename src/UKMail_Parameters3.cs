@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Gardanor.Helpers.DataTypes;
 
 namespace IxleLix
 {
@@ -91,7 +90,7 @@ namespace IxleLix
             this.Text = "Mailmark Job: " + JobID + " - SupplyChainID: " + SupplyChainID + " ";
 
             txtJobReference.Text = jobMailsort.GetItemValue("job_reference", jobMailsort.GetItemValue("job_reference"));
-            chkProduceBarcodeImages.Checked = jobMailmark.GetItemValue("produce_barcode_images", JobsAll.GetItemValue("AAA", "LastValues", "ProduceBarcodeImages")) == "Y" ? true : false;
+            chkProduceBarcodeImages.Checked = jobMailmark.GetItemValue("produce_barcode_images", JobsAll.GetItemValue("AAA", "LastValues", "produce_barcode_images")) == "Y" ? true : false;
             chkProduceLabels.Checked = jobMailmark.GetItemValue("produce_labels", JobsAll.GetItemValue("AAA", "LastValues", "ProduceLabels")) == "Y" ? true : false;
             ManifestID = jobMailmark.GetItemValueLong("manifest_id");
             previousManifestID = ManifestID;

@@ -1,0 +1,54 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IxleLix.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartLoadsTheStoresAndMakesTheFolders()
+        {
+            TestEnv.Run(() =>
+            {
+                StartForm start = new StartForm();
+                start.Show();
+                Application.DoEvents();
+                Assert.True(start.Visible, string.Join(" | ", TestEnv.Messages));
+                Assert.NotNull(Hlp.Parameters);
+                Assert.NotNull(Hlp.Profiles);
+                Assert.NotNull(Hlp.Jobs);
+                Assert.NotNull(Hlp.Mailmark);
+                Assert.True(Directory.Exists(Hlp.WorkFilesFolder));
+                Assert.True(Directory.Exists(Hlp.ResultFilesFolder));
+                Assert.EndsWith("IxleLix/ResultFiles", Hlp.ResultFilesFolder.Replace('\\', '/'));
+                start.Close();
+            });
+        }
+
+        [Fact]
+        public void SetupSavesLoginDetailsThatTheNextStartReads()
+        {
+            TestEnv.Run(() =>
+            {
+                StartForm start = new StartForm();
+                start.Show();
+                TestEnv.Click(start, "cmdSetup");
+                Setup setup = TestEnv.OpenForm<Setup>();
+                TestEnv.Get<TextBox>(setup, "txtMsoUserName").Text = "ixle.user";
+                TestEnv.Get<TextBox>(setup, "txtMsoPassword").Text = "secret pw";
+                TestEnv.Click(setup, "cmdOK");
+                Assert.False(setup.Visible);
+                start.Close();
+
+                // The next start reads them back as CheckLogin does.
+                Hlp.InitParameters();
+                string stored = Hlp.Parameters.GetItemValue(Hlp.MsoWS.AppGroup, Hlp.MsoWS.AppName, Encrypter.Encrypt("UserName"), "");
+                Assert.NotEqual("ixle.user", stored);
+                Assert.Equal("ixle.user", Encrypter.Decrypt(stored));
+                Assert.Equal("secret pw", Encrypter.Decrypt(Hlp.Parameters.GetItemValue(Hlp.MsoWS.AppGroup, Hlp.MsoWS.AppName, Encrypter.Encrypt("Password"), "")));
+                Assert.False(Hlp.MsoWS.LoggedIn);
+            });
+        }
+    }
+}

@@ -1,7 +1,9 @@
 // Starts the stand-in servers on 127.0.0.1 (ports as in the README) and runs
 // until it is killed.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.ServiceModel;
 using System.Threading;
 
 namespace Servers
@@ -9,6 +11,7 @@ namespace Servers
     public static class Program
     {
         private static Website website;
+        private static readonly List<ServiceHost> hosts = new List<ServiceHost>();
 
         public static void Main(string[] args)
         {
@@ -24,11 +27,43 @@ namespace Servers
         {
             website = new Website(Path.Combine(stubsFolder, "website"), "http://127.0.0.1:8732/");
             website.Start();
+
+            string filesFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files");
+            Host(new BackEnd(Path.Combine(stubsFolder, "website"), filesFolder), typeof(IxleLix.IxleLixWS.WebServiceSoap), "http://127.0.0.1:8731/ws/webservice.asmx");
+
+            UKMailStore ukMail = new UKMailStore();
+            Host(new UKMailManifest(ukMail), typeof(IxleLix.UKMailWS.mailmark), "http://127.0.0.1:8734/sst/item_manifest-1");
+            Host(new UKMailSpoils(ukMail), typeof(IxleLix.UKMailSpoilsWS.mailmark), "http://127.0.0.1:8734/sst/spoil-1");
         }
 
         public static void Stop()
         {
+            foreach (ServiceHost host in hosts)
+            {
+                host.Close();
+            }
+            hosts.Clear();
             website.Stop();
+        }
+
+        /// <summary>
+        /// Hosts a single service object at address with basicHttpBinding (room for large uploads).
+        /// </summary>
+        private static void Host(object service, Type contract, string address)
+        {
+            BasicHttpBinding binding = new BasicHttpBinding();
+            binding.MaxReceivedMessageSize = 209715200;
+            binding.MaxBufferSize = 209715200;
+            binding.ReaderQuotas.MaxStringContentLength = 209715200;
+            binding.ReaderQuotas.MaxArrayLength = 209715200;
+            binding.ReaderQuotas.MaxBytesPerRead = 209715200;
+            binding.ReaderQuotas.MaxDepth = 64;
+            binding.HostNameComparisonMode = HostNameComparisonMode.Exact;
+
+            ServiceHost host = new ServiceHost(service);
+            host.AddServiceEndpoint(contract, binding, address);
+            host.Open();
+            hosts.Add(host);
         }
     }
 }

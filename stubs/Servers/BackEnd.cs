@@ -1,0 +1,429 @@
+// Stand-in for the program's own back-end web service (IxleLixWS.WebServiceSoap,
+// http://127.0.0.1:8731/ws/webservice.asmx): the maker's account, licence, order and file server,
+// which is not rebuilt here.
+// - Login and Login2 always refuse (Success false, no customer). This is the program's licence
+//   check: nothing here may make it succeed.
+// - Pay-as-you-go orders are recorded by Desktop_NewJob and stay unpaid and unprocessed.
+// - GetRoyalMailItemPrice prices from the product list the stand-in website serves, 0 when not
+//   listed.
+// - File operations act on the folder "files" beside Servers.exe; status calls return true;
+//   Processor_GetJob returns no job; the operations nothing calls return an empty answer.
+using IxleLix;
+using IxleLix.IxleLixWS;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading.Tasks;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Servers
+{
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
+    public class BackEnd : WebServiceSoap
+    {
+        private readonly string productListFolder;
+        private readonly string root;
+        private readonly Dictionary<long, wsProcessorOrder> orders = new Dictionary<long, wsProcessorOrder>();
+        private readonly Dictionary<long, string> sessionTokens = new Dictionary<long, string>();
+
+        /// <summary>
+        /// websiteFolder is stubs/website (its product list gives the prices); filesFolder is the
+        /// folder the file operations act on.
+        /// </summary>
+        public BackEnd(string websiteFolder, string filesFolder)
+        {
+            productListFolder = Path.Combine(websiteFolder, "content", "system_data_files", "productList");
+            root = Path.GetFullPath(filesFolder);
+            Directory.CreateDirectory(Path.Combine(root, "upload"));
+            Directory.CreateDirectory(Path.Combine(root, "download"));
+            Directory.CreateDirectory(Path.Combine(root, "invoices"));
+        }
+
+        #region Sign-in (always refused)
+
+        public LoginResponse Login(LoginRequest request)
+        {
+            return new LoginResponse(new LoginResponseBody(new wsResponse { Success = false }));
+        }
+
+        public Login2Response Login2(Login2Request request)
+        {
+            return new Login2Response(new Login2ResponseBody(new wsResponse { Success = false }));
+        }
+
+        #endregion
+
+        #region Orders
+
+        public Desktop_NewJobResponse Desktop_NewJob(Desktop_NewJobRequest request)
+        {
+            wsProcessorOrder given = request.Body.processOrder ?? new wsProcessorOrder();
+            long orderID = orders.Count + 1;
+            wsProcessorOrder order = new wsProcessorOrder
+            {
+                OrderID = orderID,
+                CustomerID = given.CustomerID,
+                ProductID = given.ProductID,
+                ServiceID = given.ServiceID,
+                PickupID = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(),
+                Items = given.Items,
+                ProcessType = given.ProcessType,
+                Filename = given.Filename,
+                ProcessingStatus = "Awaiting payment",
+                PercentComplete = 0,
+                Processed = "N",
+                FileUploaded = given.FileUploaded,
+                Accepted = "N",
+                FinalProcess = "N"
+            };
+            orders[orderID] = order;
+            sessionTokens[orderID] = Guid.NewGuid().ToString();
+            return new Desktop_NewJobResponse(new Desktop_NewJobResponseBody(new wsProcessorResponse
+            {
+                Success = true,
+                OrderID = orderID,
+                CustomerID = order.CustomerID,
+                SessionToken = sessionTokens[orderID],
+                ServerTime = DateTime.Now
+            }));
+        }
+
+        public Desktop_GetOrderResponse Desktop_GetOrder(Desktop_GetOrderRequest request)
+        {
+            wsProcessorResponse r = new wsProcessorResponse { ServerTime = DateTime.Now };
+            wsProcessorOrder order;
+            if (orders.TryGetValue(request.Body.orderID, out order))
+            {
+                r.Success = true;
+                r.OrderID = order.OrderID;
+                r.CustomerID = order.CustomerID;
+                r.SessionToken = sessionTokens[order.OrderID];
+                r.Order = new wsProcessorOrder
+                {
+                    OrderID = order.OrderID,
+                    CustomerID = order.CustomerID,
+                    ProductID = order.ProductID,
+                    ServiceID = order.ServiceID,
+                    PickupID = order.PickupID,
+                    Items = request.Body.includeItems ? order.Items : null,
+                    ProcessType = order.ProcessType,
+                    Filename = order.Filename,
+                    ProcessingStatus = order.ProcessingStatus,
+                    PercentComplete = order.PercentComplete,
+                    Processed = order.Processed,
+                    FileUploaded = order.FileUploaded,
+                    Accepted = order.Accepted,
+                    FinalProcess = order.FinalProcess
+                };
+            }
+            else
+            {
+                r.ErrorMessage = "Order not found";
+            }
+            return new Desktop_GetOrderResponse(new Desktop_GetOrderResponseBody(r));
+        }
+
+        public Processor_GetJobResponse Processor_GetJob(Processor_GetJobRequest request)
+        {
+            return new Processor_GetJobResponse(new Processor_GetJobResponseBody(new wsProcessorResponse
+            {
+                Success = true,
+                OrderID = 0,
+                ServerName = "127.0.0.1",
+                ServerTime = DateTime.Now,
+                WaitSeconds = 60
+            }));
+        }
+
+        #endregion
+
+        #region Pricing
+
+        /// <summary>
+        /// The price of one item: the product whose Mailmark SAP code, product code or id is given,
+        /// its price rows for the item format and service type (Direct, Residue, or a row for any
+        /// type) in force today, the lowest weight band the weight fits and the volume band of the mailing; 0 when
+        /// not listed.
+        /// </summary>
+        public GetRoyalMailItemPriceResponse GetRoyalMailItemPrice(GetRoyalMailItemPriceRequest request)
+        {
+            GetRoyalMailItemPriceRequestBody b = request.Body;
+            double price = 0;
+            DesktopProductList list = ReadProductList();
+            if (list != null && list.Products != null)
+            {
+                ProductPrice row = list.Products
+                    .Where(p => p.MailmarkSAPCode == b.productcode || p.ProductCode == b.productcode || (b.productid > 0 && p.ProductID == b.productid))
+                    .Where(p => p.ProductPrices != null)
+                    .SelectMany(p => p.ProductPrices)
+                    .Where(x => x.ItemFormat == b.itemformat && ((x.Service ?? "") == "" || x.Service == b.servicetype) && x.WeightTo >= b.itemweight && x.EffectiveDate <= DateTime.Now)
+                    .OrderBy(x => x.WeightTo)
+                    .ThenByDescending(x => x.EffectiveDate)
+                    .FirstOrDefault();
+                if (row != null)
+                {
+                    long[] from = { row.VolumeBandFrom1, row.VolumeBandFrom2, row.VolumeBandFrom3, row.VolumeBandFrom4, row.VolumeBandFrom5 };
+                    long[] to = { row.VolumeBandTo1, row.VolumeBandTo2, row.VolumeBandTo3, row.VolumeBandTo4, row.VolumeBandTo5 };
+                    double[] prices = { row.Price1, row.Price2, row.Price3, row.Price4, row.Price5 };
+                    for (int i = 0; i < 5; i++)
+                    {
+                        if (b.volume >= from[i] && (to[i] == 0 || b.volume <= to[i]) && prices[i] != 0)
+                        {
+                            price = prices[i];
+                            break;
+                        }
+                    }
+                }
+            }
+            return new GetRoyalMailItemPriceResponse(new GetRoyalMailItemPriceResponseBody(price));
+        }
+
+        /// <summary>
+        /// Reads the product list as the program does: productlist_v1.txt holds the tag, and
+        /// productlist_v1_{tag}.xml the list.
+        /// </summary>
+        private DesktopProductList ReadProductList()
+        {
+            string tagFile = Path.Combine(productListFolder, "productlist_v1.txt");
+            if (!File.Exists(tagFile)) return null;
+            string xmlFile = Path.Combine(productListFolder, "productlist_v1_" + File.ReadAllText(tagFile).Trim() + ".xml");
+            if (!File.Exists(xmlFile)) return null;
+            using (XmlReader reader = XmlReader.Create(xmlFile))
+            {
+                return (DesktopProductList)new XmlSerializer(typeof(DesktopProductList)).Deserialize(reader);
+            }
+        }
+
+        #endregion
+
+        #region Files and paths
+
+        public GetServerPathResponse GetServerPath(GetServerPathRequest request)
+        {
+            return new GetServerPathResponse(new GetServerPathResponseBody(root));
+        }
+
+        public GetUploadPathResponse GetUploadPath(GetUploadPathRequest request)
+        {
+            return new GetUploadPathResponse(new GetUploadPathResponseBody(Path.Combine(root, "upload")));
+        }
+
+        public GetDownloadPathResponse GetDownloadPath(GetDownloadPathRequest request)
+        {
+            return new GetDownloadPathResponse(new GetDownloadPathResponseBody(Path.Combine(root, "download")));
+        }
+
+        public GetInvoicesPathResponse GetInvoicesPath(GetInvoicesPathRequest request)
+        {
+            return new GetInvoicesPathResponse(new GetInvoicesPathResponseBody(Path.Combine(root, "invoices")));
+        }
+
+        /// <summary>
+        /// The local path of a path the program built from the paths above (with "\"), or null
+        /// when it lies outside the files folder.
+        /// </summary>
+        private string LocalPath(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            string path = Path.GetFullPath(Path.Combine(root, name.Replace('\\', Path.DirectorySeparatorChar)));
+            return path == root || path.StartsWith(root + Path.DirectorySeparatorChar) ? path : null;
+        }
+
+        public FileExistsResponse FileExists(FileExistsRequest request)
+        {
+            string path = LocalPath(request.Body.filename);
+            return new FileExistsResponse(new FileExistsResponseBody(path != null && File.Exists(path)));
+        }
+
+        public FileDeleteResponse FileDelete(FileDeleteRequest request)
+        {
+            string path = LocalPath(request.Body.filename);
+            bool deleted = path != null && File.Exists(path);
+            if (deleted) File.Delete(path);
+            return new FileDeleteResponse(new FileDeleteResponseBody(deleted));
+        }
+
+        public Processor_UploadFileResponse Processor_UploadFile(Processor_UploadFileRequest request)
+        {
+            wsProcessorResponse r = new wsProcessorResponse { ServerTime = DateTime.Now };
+            string folder = LocalPath(request.Body.folderName);
+            string file = folder == null ? null : LocalPath(Path.Combine(folder, request.Body.fileName ?? ""));
+            if (file != null && file != folder && request.Body.file != null)
+            {
+                Directory.CreateDirectory(folder);
+                File.WriteAllBytes(file, request.Body.file);
+                r.Success = true;
+            }
+            else
+            {
+                r.ErrorMessage = "Invalid file or folder name";
+            }
+            return new Processor_UploadFileResponse(new Processor_UploadFileResponseBody(r));
+        }
+
+        /// <summary>
+        /// Adds the file as entry fileName to the zip zipFileName in folderName (replacing an entry
+        /// of that name); withDelete also deletes a loose file of that name in the folder.
+        /// </summary>
+        public Processor_UploadFile_AddToZipResponse Processor_UploadFile_AddToZip(Processor_UploadFile_AddToZipRequest request)
+        {
+            Processor_UploadFile_AddToZipRequestBody b = request.Body;
+            wsProcessorResponse r = new wsProcessorResponse { ServerTime = DateTime.Now };
+            string folder = LocalPath(b.folderName);
+            string zip = folder == null ? null : LocalPath(Path.Combine(folder, b.zipFileName ?? ""));
+            if (zip != null && zip != folder && !string.IsNullOrEmpty(b.fileName) && b.file != null)
+            {
+                Directory.CreateDirectory(folder);
+                using (ZipArchive archive = ZipFile.Open(zip, File.Exists(zip) ? ZipArchiveMode.Update : ZipArchiveMode.Create))
+                {
+                    ZipArchiveEntry old = archive.Mode == ZipArchiveMode.Update ? archive.GetEntry(b.fileName) : null;
+                    if (old != null) old.Delete();
+                    using (Stream s = archive.CreateEntry(b.fileName).Open())
+                    {
+                        s.Write(b.file, 0, b.file.Length);
+                    }
+                }
+                string loose = LocalPath(Path.Combine(folder, b.fileName));
+                if (b.withDelete && loose != null && File.Exists(loose)) File.Delete(loose);
+                r.Success = true;
+            }
+            else
+            {
+                r.ErrorMessage = "Invalid file or folder name";
+            }
+            return new Processor_UploadFile_AddToZipResponse(new Processor_UploadFile_AddToZipResponseBody(r));
+        }
+
+        public Processor_SetFileUploadedResponse Processor_SetFileUploaded(Processor_SetFileUploadedRequest request)
+        {
+            wsProcessorOrder order;
+            bool known = orders.TryGetValue(request.Body.orderID, out order);
+            if (known) order.FileUploaded = "Y";
+            return new Processor_SetFileUploadedResponse(new Processor_SetFileUploadedResponseBody(known));
+        }
+
+        #endregion
+
+        #region Status calls (return true)
+
+        public Processor_UpdateStatusResponse Processor_UpdateStatus(Processor_UpdateStatusRequest request)
+        {
+            return new Processor_UpdateStatusResponse(new Processor_UpdateStatusResponseBody(true));
+        }
+
+        public Processor_UpdateStatus_Mailmark_BResponse Processor_UpdateStatus_Mailmark_B(Processor_UpdateStatus_Mailmark_BRequest request)
+        {
+            return new Processor_UpdateStatus_Mailmark_BResponse(new Processor_UpdateStatus_Mailmark_BResponseBody(true));
+        }
+
+        public Processor_UpdateStatus_Mailmark_JResponse Processor_UpdateStatus_Mailmark_J(Processor_UpdateStatus_Mailmark_JRequest request)
+        {
+            return new Processor_UpdateStatus_Mailmark_JResponse(new Processor_UpdateStatus_Mailmark_JResponseBody(true));
+        }
+
+        public Processor_UpdateStatus_ImportManifestFileResponse Processor_UpdateStatus_ImportManifestFile(Processor_UpdateStatus_ImportManifestFileRequest request)
+        {
+            return new Processor_UpdateStatus_ImportManifestFileResponse(new Processor_UpdateStatus_ImportManifestFileResponseBody(true));
+        }
+
+        public Processor_UpdateStatus_PreprocessCompleteResponse Processor_UpdateStatus_PreprocessComplete(Processor_UpdateStatus_PreprocessCompleteRequest request)
+        {
+            return new Processor_UpdateStatus_PreprocessCompleteResponse(new Processor_UpdateStatus_PreprocessCompleteResponseBody(true));
+        }
+
+        public Processor_Calculate_FeeResponse Processor_Calculate_Fee(Processor_Calculate_FeeRequest request)
+        {
+            return new Processor_Calculate_FeeResponse(new Processor_Calculate_FeeResponseBody(true));
+        }
+
+        public Processor_Invoice_SetPrintedResponse Processor_Invoice_SetPrinted(Processor_Invoice_SetPrintedRequest request)
+        {
+            return new Processor_Invoice_SetPrintedResponse(new Processor_Invoice_SetPrintedResponseBody(true));
+        }
+
+        #endregion
+
+        #region Operations nothing calls (empty answer)
+
+        public ServerTimeResponse ServerTime(ServerTimeRequest request)
+        {
+            return new ServerTimeResponse(new ServerTimeResponseBody());
+        }
+
+        public GetServerNameResponse GetServerName(GetServerNameRequest request)
+        {
+            return new GetServerNameResponse(new GetServerNameResponseBody());
+        }
+
+        public Processor_Execute_Mailmark_JResponse Processor_Execute_Mailmark_J(Processor_Execute_Mailmark_JRequest request)
+        {
+            return new Processor_Execute_Mailmark_JResponse(new Processor_Execute_Mailmark_JResponseBody(new wsProcessorResponse()));
+        }
+
+        public Processor_HousekeepingResponse Processor_Housekeeping(Processor_HousekeepingRequest request)
+        {
+            return new Processor_HousekeepingResponse(new Processor_HousekeepingResponseBody(new wsProcessorResponse()));
+        }
+
+        public Processor_GetPaymentsResponse Processor_GetPayments(Processor_GetPaymentsRequest request)
+        {
+            return new Processor_GetPaymentsResponse(new Processor_GetPaymentsResponseBody(new ArrayOfWsPayment()));
+        }
+
+        public Processor_SetPayment_StatusResponse Processor_SetPayment_Status(Processor_SetPayment_StatusRequest request)
+        {
+            return new Processor_SetPayment_StatusResponse(new Processor_SetPayment_StatusResponseBody(false));
+        }
+
+        public Processor_InvoiceOrderResponse Processor_InvoiceOrder(Processor_InvoiceOrderRequest request)
+        {
+            return new Processor_InvoiceOrderResponse(new Processor_InvoiceOrderResponseBody(new wsProcessorResponse()));
+        }
+
+        public Processor_InvoiceOrder2Response Processor_InvoiceOrder2(Processor_InvoiceOrder2Request request)
+        {
+            return new Processor_InvoiceOrder2Response(new Processor_InvoiceOrder2ResponseBody(new wsProcessorResponse()));
+        }
+
+        #endregion
+
+        #region Task-based forms of the operations (a Mono host needs them)
+
+        public Task<ServerTimeResponse> ServerTimeAsync(ServerTimeRequest request) { return Task.FromResult(ServerTime(request)); }
+        public Task<GetServerNameResponse> GetServerNameAsync(GetServerNameRequest request) { return Task.FromResult(GetServerName(request)); }
+        public Task<GetServerPathResponse> GetServerPathAsync(GetServerPathRequest request) { return Task.FromResult(GetServerPath(request)); }
+        public Task<GetUploadPathResponse> GetUploadPathAsync(GetUploadPathRequest request) { return Task.FromResult(GetUploadPath(request)); }
+        public Task<GetDownloadPathResponse> GetDownloadPathAsync(GetDownloadPathRequest request) { return Task.FromResult(GetDownloadPath(request)); }
+        public Task<GetInvoicesPathResponse> GetInvoicesPathAsync(GetInvoicesPathRequest request) { return Task.FromResult(GetInvoicesPath(request)); }
+        public Task<LoginResponse> LoginAsync(LoginRequest request) { return Task.FromResult(Login(request)); }
+        public Task<Login2Response> Login2Async(Login2Request request) { return Task.FromResult(Login2(request)); }
+        public Task<Desktop_NewJobResponse> Desktop_NewJobAsync(Desktop_NewJobRequest request) { return Task.FromResult(Desktop_NewJob(request)); }
+        public Task<Desktop_GetOrderResponse> Desktop_GetOrderAsync(Desktop_GetOrderRequest request) { return Task.FromResult(Desktop_GetOrder(request)); }
+        public Task<Processor_GetJobResponse> Processor_GetJobAsync(Processor_GetJobRequest request) { return Task.FromResult(Processor_GetJob(request)); }
+        public Task<Processor_Execute_Mailmark_JResponse> Processor_Execute_Mailmark_JAsync(Processor_Execute_Mailmark_JRequest request) { return Task.FromResult(Processor_Execute_Mailmark_J(request)); }
+        public Task<Processor_HousekeepingResponse> Processor_HousekeepingAsync(Processor_HousekeepingRequest request) { return Task.FromResult(Processor_Housekeeping(request)); }
+        public Task<FileExistsResponse> FileExistsAsync(FileExistsRequest request) { return Task.FromResult(FileExists(request)); }
+        public Task<FileDeleteResponse> FileDeleteAsync(FileDeleteRequest request) { return Task.FromResult(FileDelete(request)); }
+        public Task<Processor_UploadFileResponse> Processor_UploadFileAsync(Processor_UploadFileRequest request) { return Task.FromResult(Processor_UploadFile(request)); }
+        public Task<Processor_UploadFile_AddToZipResponse> Processor_UploadFile_AddToZipAsync(Processor_UploadFile_AddToZipRequest request) { return Task.FromResult(Processor_UploadFile_AddToZip(request)); }
+        public Task<Processor_UpdateStatusResponse> Processor_UpdateStatusAsync(Processor_UpdateStatusRequest request) { return Task.FromResult(Processor_UpdateStatus(request)); }
+        public Task<Processor_SetFileUploadedResponse> Processor_SetFileUploadedAsync(Processor_SetFileUploadedRequest request) { return Task.FromResult(Processor_SetFileUploaded(request)); }
+        public Task<Processor_UpdateStatus_Mailmark_BResponse> Processor_UpdateStatus_Mailmark_BAsync(Processor_UpdateStatus_Mailmark_BRequest request) { return Task.FromResult(Processor_UpdateStatus_Mailmark_B(request)); }
+        public Task<Processor_UpdateStatus_Mailmark_JResponse> Processor_UpdateStatus_Mailmark_JAsync(Processor_UpdateStatus_Mailmark_JRequest request) { return Task.FromResult(Processor_UpdateStatus_Mailmark_J(request)); }
+        public Task<Processor_UpdateStatus_ImportManifestFileResponse> Processor_UpdateStatus_ImportManifestFileAsync(Processor_UpdateStatus_ImportManifestFileRequest request) { return Task.FromResult(Processor_UpdateStatus_ImportManifestFile(request)); }
+        public Task<Processor_UpdateStatus_PreprocessCompleteResponse> Processor_UpdateStatus_PreprocessCompleteAsync(Processor_UpdateStatus_PreprocessCompleteRequest request) { return Task.FromResult(Processor_UpdateStatus_PreprocessComplete(request)); }
+        public Task<Processor_Calculate_FeeResponse> Processor_Calculate_FeeAsync(Processor_Calculate_FeeRequest request) { return Task.FromResult(Processor_Calculate_Fee(request)); }
+        public Task<Processor_Invoice_SetPrintedResponse> Processor_Invoice_SetPrintedAsync(Processor_Invoice_SetPrintedRequest request) { return Task.FromResult(Processor_Invoice_SetPrinted(request)); }
+        public Task<Processor_GetPaymentsResponse> Processor_GetPaymentsAsync(Processor_GetPaymentsRequest request) { return Task.FromResult(Processor_GetPayments(request)); }
+        public Task<Processor_SetPayment_StatusResponse> Processor_SetPayment_StatusAsync(Processor_SetPayment_StatusRequest request) { return Task.FromResult(Processor_SetPayment_Status(request)); }
+        public Task<Processor_InvoiceOrderResponse> Processor_InvoiceOrderAsync(Processor_InvoiceOrderRequest request) { return Task.FromResult(Processor_InvoiceOrder(request)); }
+        public Task<Processor_InvoiceOrder2Response> Processor_InvoiceOrder2Async(Processor_InvoiceOrder2Request request) { return Task.FromResult(Processor_InvoiceOrder2(request)); }
+        public Task<GetRoyalMailItemPriceResponse> GetRoyalMailItemPriceAsync(GetRoyalMailItemPriceRequest request) { return Task.FromResult(GetRoyalMailItemPrice(request)); }
+
+        #endregion
+    }
+}

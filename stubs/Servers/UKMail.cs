@@ -7,7 +7,7 @@
 //   with reason "Data Integrity Error" and a code named after UK Mail's error code (the program
 //   reads ex.Code.Name). Machinable can't be missing: its schema type always gives E.
 // - spoils1 removes the listed item ids of the batch and answers Status "success", or a fault for
-//   ids it never received.
+//   ids it never received (reason: UK Mail's text for the error, shown by the program).
 // Mono 6.8 never reads message headers of [XmlSerializerFormat] operations, so under Mono the
 // service gets null for the ukmail header: the header is checked only when it arrives.
 using System;
@@ -43,9 +43,9 @@ namespace Servers
         /// The fault the program reads (ex.Code.Name), typed as the operations' fault contract
         /// (a Mono host turns any other exception into an internal service fault).
         /// </summary>
-        public static FaultException Fault(string errorCode)
+        public static FaultException Fault(string errorCode, string reason = "Data Integrity Error")
         {
-            return new FaultException<string>(errorCode, new FaultReason("Data Integrity Error"), new FaultCode(errorCode));
+            return new FaultException<string>(errorCode, new FaultReason(reason), new FaultCode(errorCode));
         }
     }
 
@@ -112,14 +112,14 @@ namespace Servers
             Spoils.Spoils spoils = request.Spoils;
             if (spoils == null || string.IsNullOrEmpty(spoils.BatchReference) || string.IsNullOrEmpty(spoils.SCID))
             {
-                throw UKMailStore.Fault("ERR0031");
+                throw UKMailStore.Fault("ERR0031", "Please specify the Batch Reference and/or the Item IDs");
             }
             Dictionary<int, string> received = store.ItemsOf(spoils.SCID);
             Spoils.Item[] items = spoils.Items ?? new Spoils.Item[0];
             string batchReference;
             if (items.Any(x => !received.TryGetValue(x.EIBItemId, out batchReference) || batchReference != spoils.BatchReference))
             {
-                throw UKMailStore.Fault("ERR0028");
+                throw UKMailStore.Fault("ERR0028", "At least one item could not be deleted");
             }
 
             foreach (Spoils.Item item in items)

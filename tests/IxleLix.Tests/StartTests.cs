@@ -47,6 +47,8 @@ namespace IxleLix.Tests
                 Assert.NotEqual("ixle.user", stored);
                 Assert.Equal("ixle.user", Encrypter.Decrypt(stored));
                 Assert.Equal("secret pw", Encrypter.Decrypt(Hlp.Parameters.GetItemValue(Hlp.MsoWS.AppGroup, Hlp.MsoWS.AppName, Encrypter.Encrypt("Password"), "")));
+                // The sign-in is refused by the back-end service, not lost to a network error.
+                Assert.Equal("Error: Login details not recognised...", Hlp.MsoWS.Login("ixle.user", "secret pw").Message);
                 Assert.False(Hlp.MsoWS.LoggedIn);
             });
         }

@@ -51,7 +51,11 @@ namespace IxleLix.Tests
                 Directory.CreateDirectory(home);
                 RepoFolder = AppDomain.CurrentDomain.BaseDirectory;
                 while (!Directory.Exists(Path.Combine(RepoFolder, "stubs"))) RepoFolder = Path.GetDirectoryName(RepoFolder);
-                Servers.Program.Start(Path.Combine(RepoFolder, "stubs"));
+                // Started from a thread of its own, so that the services don't dispatch through the
+                // test runner's synchronisation context.
+                Thread servers = new Thread(() => Servers.Program.Start(Path.Combine(RepoFolder, "stubs")));
+                servers.Start();
+                servers.Join();
                 Thread thread = new Thread(() =>
                 {
                     System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };

@@ -22,6 +22,15 @@ namespace IxleLix.Tests
                 Assert.True(Directory.Exists(Hlp.WorkFilesFolder));
                 Assert.True(Directory.Exists(Hlp.ResultFilesFolder));
                 Assert.EndsWith("IxleLix/ResultFiles", Hlp.ResultFilesFolder.Replace('\\', '/'));
+
+                // Without a sign-in every job button sends the user to Setup.
+                foreach (string button in new[] { "cmdOpenMailsort", "cmdOpenMailsortExistingJob", "cmdOpenMailmark",
+                    "cmdOpenMailmarkExistingJob", "cmdGenerateBarodes", "cmdManageManifest", "cmdExternalFileImport" })
+                {
+                    TestEnv.Messages.Clear();
+                    TestEnv.Click(start, button);
+                    Assert.Equal(new[] { "Login issue: Please click Setup to register or enter your login details" }, TestEnv.Messages);
+                }
                 start.Close();
             });
         }

@@ -31,7 +31,7 @@ namespace Servers
             string filesFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files");
             Host(new BackEnd(Path.Combine(stubsFolder, "website"), filesFolder), typeof(IxleLix.IxleLixWS.WebServiceSoap), "http://127.0.0.1:8731/ws/webservice.asmx");
 
-            Host(new Emhs(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "emhs_account.xml")), typeof(IxleLix.MailmarkWS.IPosterUpload), "http://127.0.0.1:8733/emhs");
+            Host(new Emhs(Path.Combine(stubsFolder, "Servers", "emhs_account.xml")), typeof(IxleLix.MailmarkWS.IPosterUpload), "http://127.0.0.1:8733/emhs");
 
             UKMailStore ukMail = new UKMailStore();
             Host(new UKMailManifest(ukMail), typeof(IxleLix.UKMailWS.mailmark), "http://127.0.0.1:8734/sst/item_manifest-1");

@@ -47,8 +47,9 @@ namespace IxleLix.Tests
                 started = true;
                 string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 Assert.Contains("IxleLix.Tests.home", home);
-                if (Directory.Exists(home)) Directory.Delete(home, true);
                 Directory.CreateDirectory(home);
+                foreach (string folder in Directory.GetDirectories(home)) Directory.Delete(folder, true);
+                foreach (string file in Directory.GetFiles(home)) File.Delete(file);
                 RepoFolder = AppDomain.CurrentDomain.BaseDirectory;
                 while (!Directory.Exists(Path.Combine(RepoFolder, "stubs"))) RepoFolder = Path.GetDirectoryName(RepoFolder);
                 // Started from a thread of its own, so that the services don't dispatch through the

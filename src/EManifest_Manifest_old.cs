@@ -269,9 +269,10 @@ namespace IxleLix
               if (r1.Success)
               {
                 Hlp.Mailmark.Manifests.GetItemValue(this.SupplyChainID.ToString(), this.ManifestID.ToString(), "manifest_status_desc", "Status not available");
-                // JobID is non-empty when the user chose a job before any manifest existed (see
-                // cmdJobNew_Click); that job is attached to the new manifest straight away.
-                if (this.JobID != "")
+                // A job without a manifest in JobID was chosen before any manifest existed (see
+                // cmdJobNew_Click); that job is attached to the new manifest straight away. JobID
+                // may also be the job selected on another manifest, which stays where it is.
+                if (this.JobID != "" && Hlp.Jobs.GetItemValueLong("Mailmark", this.JobID, "manifest_id") == 0)
                 {
                   this.allocateJobToManifest(this.JobID, this.ManifestID);
                 }

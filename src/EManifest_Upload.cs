@@ -436,9 +436,11 @@ namespace IxleLix
                         jobMailmark.SetItemValue("batch_created", Hlp.FormatDateTime(DateTime.Now));
                         jobMailmark.SetItemValue("progress_status_desc", "Created");
                         jobs.Save(true);
-                        // The new batch id is kept only in BatchID and on screen. batch_id is
-                        // written into the job records only by cmdOK_Click.
+                        // The new batch id is stored with status 32, so a form closed before OK
+                        // still finds its batch.
                         BatchID = response.ReturnedID;
+                        jobMailmark.SetItemValue("batch_id", BatchID.ToString());
+                        jobAllMailmark.SetItemValue("batch_id", BatchID.ToString());
                         previousManifestID = ManifestID;
 
                         mmk_job_status_code = 32;

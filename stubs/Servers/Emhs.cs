@@ -1,7 +1,7 @@
 // Stand-in for Royal Mail's eMHS service (MailmarkWS.IPosterUpload, http://127.0.0.1:8733/emhs): a
 // small working replacement that keeps its manifests, batches and items while it runs.
 // - The account (user name, password, participant id) and the supply chains it may use are read
-//   from emhs_account.xml beside Servers.exe. Every call checks the Basic credentials sent in the
+//   from stubs/Servers/emhs_account.xml. Every call checks the Basic credentials sent in the
 //   HTTP Authorization header (Hlp.CreateSoapAuthHeader) and the participant id, else answers
 //   with an error code.
 // - Manifests are "Open" (status code 0) until confirmed ("Confirmed", 1); confirming again

@@ -589,9 +589,9 @@ namespace IxleLix
                                     BatchReference = columns[51];
                                     ContainerType = columns[52];
                                     // The supply chain ID is taken only from the first full-layout
-                                    // row, while SupplyChainID is still empty. It must equal the
-                                    // job's supply_chain_id whenever the job has one set.
-                                    if (SupplyChainID == "")
+                                    // row. It must equal the job's supply_chain_id whenever the
+                                    // job has one set.
+                                    if (response.AffectedCount == 0)
                                     {
                                         SupplyChainID = columns[53];
                                         string jobSupplyChainID = job.GetItemValue("supply_chain_id");

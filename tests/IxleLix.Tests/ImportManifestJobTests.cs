@@ -27,7 +27,7 @@ namespace IxleLix.Tests
                 Assert.Equal("SPRING-24", Text(dsa2, "txtJobReference"));
                 Assert.Equal("100", Text(dsa2, "txtItemWeight"));
 
-                ProcessAndAddToManifest(dsa2, "1000001", 11);
+                ProcessAndAddToManifest(dsa2, 11);
             });
         }
 
@@ -46,16 +46,62 @@ namespace IxleLix.Tests
                 Assert.Equal("150", Text(dsa2, "txtItemWeight"));
                 Assert.Equal("TRAY", Text(dsa2, "txtContainerType"));
 
-                ProcessAndAddToManifest(dsa2, "1000002", 12);
+                ProcessAndAddToManifest(dsa2, 12);
+            });
+        }
+
+        [Fact]
+        public void XmlWithBareAmpersandsIsImportedFromARepairedCopy()
+        {
+            TestEnv.Run(() =>
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "ImportManifestJobTests");
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+                Directory.CreateDirectory(folder);
+                string file = Path.Combine(folder, "appeal.xml");
+                string text = File.ReadAllText(Path.Combine(TestEnv.DataFolder, "manifest_items.xml")).Replace("Ben Baker", "Baker & Sons");
+                File.WriteAllText(file, text);
+
+                EManifest_DSA2 dsa2 = Import("1000002", file, true);
+                Assert.Equal("Baker & Sons", dsa2.MailmarkRecords[1].AddressLine1);
+                Assert.Equal(12, dsa2.MailmarkRecords.Count);
+                // The repaired copy is gone and the source is as it was.
+                Assert.Equal(new[] { file }, Directory.GetFiles(folder));
+                Assert.Equal(text, File.ReadAllText(file));
+                CloseForms();
+            });
+        }
+
+        [Fact]
+        public void FilesThatAreNotManifestsOfTheChosenChainAreRefused()
+        {
+            TestEnv.Run(() =>
+            {
+                EManifest_DSA1 dsa1 = OpenImport("1000001");
+                Next(dsa1, Path.Combine(TestEnv.DataFolder, "addresses.csv"), true);
+                Assert.EndsWith(": Error: Import file is not formatted correctly", TestEnv.Messages.Last());
+                Assert.False(File.Exists(Path.Combine(TestEnv.DataFolder, "addresses.csv_fix.xml")));
+                Assert.True(dsa1.Visible);
+
+                Next(dsa1, Path.Combine(TestEnv.DataFolder, "manifest_items.xml"), true);
+                Assert.EndsWith(": Error: Supply chain (1000002) in import file is incorrect", TestEnv.Messages.Last());
+                Assert.True(dsa1.Visible);
+                CloseForms();
+
+                dsa1 = OpenImport("1000002");
+                Next(dsa1, Path.Combine(TestEnv.DataFolder, "manifest_items.csv"), false);
+                Assert.EndsWith(": Error: The supply chain in the import file (1000001) must match the one above", TestEnv.Messages.Last());
+                Assert.True(dsa1.Visible);
+                CloseForms();
             });
         }
 
         /// <summary>
         /// Enters the eMHS stand-in in Mailmark Setup, chooses the chain in Dialog_SupplyChain_Select
-        /// and imports file in EManifest_DSA1, as StartForm's "Import manifest file" goes on after
-        /// the licence check. Returns the EManifest_DSA2 that opens.
+        /// and opens EManifest_DSA1 for it, as StartForm's "Import manifest file" goes on after the
+        /// licence check.
         /// </summary>
-        internal static EManifest_DSA2 Import(string supplyChainID, string file, bool xml)
+        private static EManifest_DSA1 OpenImport(string supplyChainID)
         {
             TestEnv.InitLikeStartForm();
             Mailmark_Setup setup = new Mailmark_Setup();
@@ -69,7 +115,7 @@ namespace IxleLix.Tests
             TestEnv.Click(setup, "cmdOK");
             // What answering Yes to the dialog's "Refresh list of Supply Chain ID's" does.
             Response refreshed = Hlp.Mailmark.RefreshSupplyChainIDList();
-            Assert.True(refreshed.Success, refreshed.Message + " " + refreshed.Exception + " url=" + Hlp.Parameters.GetItemValue("Mailmark", "eMHS_Test", "Url"));
+            Assert.True(refreshed.Success, refreshed.Message);
 
             Dialog_SupplyChain_Select select = new Dialog_SupplyChain_Select();
             WhenOpen<Dialog_SupplyChain_Select>(d =>
@@ -85,9 +131,20 @@ namespace IxleLix.Tests
             dsa1.UseEnvironment = select.UseEnvironment;
             dsa1.IsNew = false;
             dsa1.Show();
+            return dsa1;
+        }
+
+        private static void Next(EManifest_DSA1 dsa1, string file, bool xml)
+        {
             TestEnv.Get<RadioButton>(dsa1, xml ? "radioXML" : "radioCSV").Checked = true;
-            TestEnv.Get<TextBox>(dsa1, "txtFileName").Text = Path.Combine(TestEnv.DataFolder, file);
+            TestEnv.Get<TextBox>(dsa1, "txtFileName").Text = file;
             TestEnv.Click(dsa1, "cmdNext");
+        }
+
+        /// <summary>Imports file for the chain and returns the EManifest_DSA2 that opens.</summary>
+        private static EManifest_DSA2 Import(string supplyChainID, string file, bool xml)
+        {
+            Next(OpenImport(supplyChainID), Path.Combine(TestEnv.DataFolder, file), xml);
             EManifest_DSA2 dsa2 = TestEnv.OpenForm<EManifest_DSA2>();
             Assert.True(dsa2 != null && dsa2.Visible, string.Join(" | ", TestEnv.Messages));
             return dsa2;
@@ -97,7 +154,7 @@ namespace IxleLix.Tests
         /// Processes the imported job, checks it is ready to upload, moves on to EManifest_Manifest,
         /// creates a manifest handing over in days and adds the job to it.
         /// </summary>
-        private static void ProcessAndAddToManifest(EManifest_DSA2 dsa2, string supplyChainID, int days)
+        private static void ProcessAndAddToManifest(EManifest_DSA2 dsa2, int days)
         {
             string jobID = dsa2.JobID;
             TestEnv.Click(dsa2, "cmdProcess");
@@ -134,11 +191,20 @@ namespace IxleLix.Tests
             Assert.Equal(manifestID.ToString(), job.GetItemValue("manifest_id"));
             Assert.Equal("30", job.GetItemValue("mmk_job_status_code"));
             Assert.Contains(TestEnv.Get<ListView>(manifest, "lstJobs").Items.Cast<ListViewItem>(), i => i.Text == jobID);
-            manifest.Close();
+            CloseForms();
+        }
+
+        /// <summary>Closes the job's forms, hidden ones too.</summary>
+        private static void CloseForms()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f is EManifest_DSA1 || f is EManifest_DSA2 || f is EManifest_Manifest).ToList())
+            {
+                form.Close();
+            }
         }
 
         /// <summary>Runs act on the first visible form of type T, for modal dialogs.</summary>
-        internal static void WhenOpen<T>(Action<T> act) where T : Form
+        private static void WhenOpen<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>

@@ -33,7 +33,7 @@ namespace IxleLix.Tests
         /// <summary>
         /// Program.Main's setting of the website address, then StartForm_Load's initialisation.
         /// </summary>
-        private static void Start()
+        internal static void Start()
         {
             object settings = typeof(Hlp).Assembly.GetType("IxleLix.Properties.Settings").GetProperty("Default").GetValue(null);
             Hlp.UrlIxleLix = (string)settings.GetType().GetProperty("UrlIxleLix").GetValue(settings);

@@ -636,19 +636,16 @@ namespace IxleLix
         d.Icon = this.Icon;
         d.X = this.Location.X;
         d.Y = this.Location.Y;
-        if (d.ShowDialog() == DialogResult.OK)
+        // Every step of the upload is saved as it runs, so the jobs list is refreshed however
+        // the form was closed.
+        d.ShowDialog();
+        try
         {
-          if (Hlp.DialogMessage != "")
-          {
-            try
-            {
-              this.Populate_lstJobs();
-            }
-            catch (Exception ex)
-            {
-              MessageBox.Show("Error: " + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-          }
+          this.Populate_lstJobs();
+        }
+        catch (Exception ex)
+        {
+          MessageBox.Show("Error: " + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
       }
     }

@@ -967,7 +967,11 @@ namespace IxleLix
         {
             if (foldername != "" && Directory.Exists(foldername))
             {
-                Process.Start(foldername);
+                // Mono opens no folder through the shell: on Linux the desktop's opener is given it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + foldername.Replace('\\', '/') + "\"");
+                else
+                    Process.Start(foldername);
             }
         }
 

@@ -12,6 +12,9 @@ namespace IxleLix
         static void Main()
         {
             Hlp.UrlIxleLix = Properties.Settings.Default.UrlIxleLix;
+            // Under Mono a web-service call made on the forms' thread can wait for ever on the forms'
+            // synchronisation context, which the program does not use.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new StartForm());

@@ -185,6 +185,8 @@ namespace IxleLix.Tests
                 Modal.Click(form, "cmdJobOpen");
                 Assert.True(batchID > 0, string.Join(" | ", TestEnv.Messages));
                 Assert.Equal("Created 30 0", Batch(batchID));
+                Assert.Equal(batchID.ToString(), JobRow(form, jobID).SubItems[1].Text);
+                Assert.Equal("Step 3 - Batch reviewed", JobRow(form, jobID).SubItems[4].Text);
 
                 // Review tells of the open batch and shows the manifest's batches.
                 int seen = TestEnv.Messages.Count;
@@ -413,7 +415,9 @@ namespace IxleLix.Tests
                     upload.Close();
                     Assert.Equal(status.Value, shown);
                 }
-                job.Status = ItemStatusCode.Deleted;
+                // The form made the records it looked up: they go again.
+                Hlp.Jobs.Remove(job);
+                Hlp.Mailmark.Manifests.RemoveAll(p => p.Group == Chain && p.Name == "1");
             });
         }
 

@@ -31,6 +31,39 @@ namespace IxleLix.Tests
         }
 
         /// <summary>
+        /// A licensed Mailmark user's new job (the data has no DPS column, so DPS matching is
+        /// skipped) to its Mailmark sort files, with the way on to the barcode job open.
+        /// </summary>
+        [Fact]
+        public void NewMailmarkJobEndsReadyForBarcodes()
+        {
+            TestEnv.Run(() =>
+            {
+                Start();
+                Hlp.MsoWS.AllowMailsort = Hlp.MsoWS.AllowMailmark = Hlp.MsoWS.AllowBarcoding = true;
+                try
+                {
+                    Mailsort_Status status = NewJob(122, "MMK TEST 1", null, existingDps: true);
+                    Assert.Equal("Mailmark - New Job", TestEnv.OpenForm<Mailsort_Service>().Text);
+                    Assert.Contains("Mailmark", TestEnv.Get<Label>(status, "lblService").Text);
+                    string folder = Path.Combine(Hlp.ResultFilesFolder, Hlp.JobID, "mailsort");
+                    foreach (string file in new[] { "report_cpr.htm", "report_line_listing.csv", "addresses.csv", "containers.csv" })
+                        Assert.True(File.Exists(Path.Combine(folder, file)), file + " missing: " + string.Join(" | ", TestEnv.Messages));
+                    // The planning report of a DPS service, on the data's own DPS, and Mailmark trays.
+                    string report = File.ReadAllText(Path.Combine(folder, "report_cpr.htm"));
+                    Assert.Contains("BMLS2", report);
+                    Assert.Contains("(Based on existing dps codes)", report);
+                    Assert.Contains("MAILMARK", File.ReadAllText(Path.Combine(folder, "containers.csv")));
+                    Assert.Equal(31, File.ReadAllLines(Path.Combine(folder, "addresses.csv")).Length);
+                    Assert.True(TestEnv.Get<Button>(status, "cmdMailmark").Enabled);
+                    Assert.Equal("Mailmark", Hlp.Jobs.GetItemValue("Mailsort", Hlp.JobID, "barcode_option"));
+                    Assert.Equal("10", Hlp.Jobs.GetItemValue("Mailmark", Hlp.JobID, "mmk_job_status_code"));
+                }
+                finally { Hlp.MsoWS.AllowMailsort = Hlp.MsoWS.AllowMailmark = Hlp.MsoWS.AllowBarcoding = false; }
+            });
+        }
+
+        /// <summary>
         /// Program.Main's setting of the website address, then StartForm_Load's initialisation.
         /// </summary>
         internal static void Start()
@@ -52,7 +85,7 @@ namespace IxleLix.Tests
         /// <summary>
         /// Drives a new job from Mailsort_Profile to Mailsort_Status and waits until it has processed.
         /// </summary>
-        private static Mailsort_Status NewJob(long defaultService, string reference, string container)
+        private static Mailsort_Status NewJob(long defaultService, string reference, string container, string dataFile = "addresses.csv", bool existingDps = false)
         {
             Mailsort_Profile profile = new Mailsort_Profile { DefaultService = defaultService };
             profile.Show();
@@ -66,6 +99,7 @@ namespace IxleLix.Tests
             Mailsort_Parameters1 p1 = Opened<Mailsort_Parameters1>();
             TestEnv.Get<TextBox>(p1, "txtJobReference").Text = reference;
             TestEnv.Get<CheckBox>(p1, "chkProduceLabels").Checked = true;
+            TestEnv.Get<CheckBox>(p1, "chkDisablePifMatching").Checked = existingDps;
             TestEnv.Click(p1, "cmdNext");
             Assert.Equal("", TestEnv.Get<Label>(p1, "lblErrorMsg").Text);
 
@@ -84,12 +118,13 @@ namespace IxleLix.Tests
             Assert.Equal("", TestEnv.Get<Label>(p3, "lblErrorMsg").Text);
 
             Mailsort_Datafile datafile = Opened<Mailsort_Datafile>();
-            TestEnv.Get<TextBox>(datafile, "txtFileName").Text = Path.Combine(TestEnv.DataFolder, "addresses.csv");
+            TestEnv.Get<TextBox>(datafile, "txtFileName").Text = Path.Combine(TestEnv.DataFolder, dataFile);
             TestEnv.Click(datafile, "cmdNext");
             Assert.Equal("", TestEnv.Get<Label>(datafile, "lblErrorMsg").Text);
 
             Mailsort_Status status = Opened<Mailsort_Status>();
-            TestEnv.WaitFor(() => TestEnv.Get<Button>(status, "cmdNext").Enabled, 120);
+            // A stopped import leaves the buttons off and its error in the status text.
+            TestEnv.WaitFor(() => TestEnv.Get<Button>(status, "cmdNext").Enabled || Hlp.ProgressMessage.Contains(" - Error: "), 120);
             return status;
         }
     }

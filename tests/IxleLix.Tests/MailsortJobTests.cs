@@ -31,6 +31,44 @@ namespace IxleLix.Tests
         }
 
         /// <summary>
+        /// Without a licence (the allow flags as a refused sign-in leaves them) the job runs
+        /// pay-as-you-go: the order goes to the back end unpaid and only the sample files are written.
+        /// </summary>
+        [Fact]
+        public void NewMailsortJobPayAsYouGoWritesOnlySamples()
+        {
+            TestEnv.Run(() =>
+            {
+                Start();
+                // This branch opens the results folder itself; xdg-open stands in for the desktop's
+                // (none here) and does nothing.
+                string bin = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "bin");
+                Directory.CreateDirectory(bin);
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                Mailsort_Status status;
+                try { status = NewJob(243, "MSO PAYG 1", null); }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
+                string folder = Path.Combine(Hlp.ResultFilesFolder, Hlp.JobID, "mailsort");
+                Assert.True(File.Exists(Path.Combine(folder, "report_cpr.htm")), string.Join(" | ", TestEnv.Messages));
+                Assert.Equal(31, File.ReadAllLines(Path.Combine(folder, "addresses_sample.csv")).Length);
+                foreach (string file in new[] { "addresses.csv", "containers.csv", "report_line_listing.csv", "report_cpr.xml" })
+                    Assert.False(File.Exists(Path.Combine(folder, file)), file);
+                Assert.Contains(TestEnv.Messages, m => m.StartsWith("PAY-AS-YOU-GO: "));
+                Assert.True(TestEnv.Get<Button>(status, "cmdPayOnline").Enabled);
+
+                ProcessorResponse order = Hlp.MsoWS.Desktop_GetOrder(TestEnv.Get<long>(status, "orderID"), true);
+                Assert.True(order.Success);
+                Assert.Equal(902, order.Order.ProductID);
+                Assert.Equal("MSO PAYG 1", order.Order.Items.GetValueFromId("orderRef"));
+                Assert.Equal("N", order.Order.Accepted);
+                Assert.NotEqual("Paid", Hlp.Jobs.GetItemValue("Mailsort", Hlp.JobID, "status"));
+            });
+        }
+
+        /// <summary>
         /// A licensed Mailmark user's new job (the data has no DPS column, so DPS matching is
         /// skipped) to its Mailmark sort files, with the way on to the barcode job open.
         /// </summary>

@@ -102,6 +102,58 @@ namespace IxleLix.Tests
         }
 
         /// <summary>
+        /// Open existing job, as StartForm opens it on the Mailmark view: each view lists its own
+        /// jobs; Delete (confirmed) takes a Mailmark job and its results away, Re-Process runs a
+        /// Mailsort job again through Mailsort_Service to Mailsort_Status.
+        /// </summary>
+        [Fact]
+        public void ExistingJobsAreListedDeletedAndReprocessed()
+        {
+            TestEnv.Run(() =>
+            {
+                Start();
+                Modal.Reset();
+                Hlp.MsoWS.AllowMailsort = Hlp.MsoWS.AllowMailmark = Hlp.MsoWS.AllowBarcoding = true;
+                try
+                {
+                    NewJob(243, "MSO OPEN 1", null);
+                    string mailsortJob = Hlp.JobID;
+                    NewJob(122, "MMK OPEN 1", null, existingDps: true);
+                    string mailmarkJob = Hlp.JobID;
+                    string mailmarkFolder = Hlp.Jobs.GetItemValue("Mailsort", mailmarkJob, "result_files_folder");
+                    Assert.True(Directory.Exists(mailmarkFolder));
+                    int jobs = Hlp.Jobs.Count(j => j.Group == "Mailsort" && j.Status != ItemStatusCode.Deleted);
+
+                    Mailsort_Job_Select select = new Mailsort_Job_Select { ViewType = "Mailmark" };
+                    select.Show();
+                    ListView list = TestEnv.Get<ListView>(select, "lstSelect");
+                    Func<string[]> listed = () => list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    Assert.Contains(mailmarkJob, listed());
+                    Assert.DoesNotContain(mailsortJob, listed());
+
+                    foreach (ListViewItem item in list.Items) item.Selected = item.Text == mailmarkJob;
+                    Modal.Answer("Delete Mailmark Job " + mailmarkJob, DialogResult.Yes);
+                    Modal.Click(select, "cmdDeleteJob");
+                    Assert.DoesNotContain(mailmarkJob, listed());
+                    Assert.False(Directory.Exists(mailmarkFolder));
+                    Assert.Null(Hlp.Jobs.GetItemValue("Mailsort", mailmarkJob, "job_reference"));
+
+                    TestEnv.Get<RadioButton>(select, "radioViewMailsort").Checked = true;
+                    Assert.Contains(mailsortJob, listed());
+                    Assert.DoesNotContain(mailmarkJob, listed());
+                    foreach (ListViewItem item in list.Items) item.Selected = item.Text == mailsortJob;
+                    Modal.Click(select, "cmdReProcessJob");
+                    Assert.Equal(mailsortJob, TestEnv.Get<Label>(Opened<Mailsort_Service>(), "lblJobNumber").Text);
+                    Run("MSO OPEN 2", null);
+                    Assert.Equal("MSO OPEN 2", Hlp.Jobs.GetItemValue("Mailsort", mailsortJob, "job_reference"));
+                    Assert.True(File.Exists(Path.Combine(Hlp.ResultFilesFolder, mailsortJob, "mailsort", "addresses.csv")), string.Join(" | ", TestEnv.Messages));
+                    Assert.Equal(jobs - 1, Hlp.Jobs.Count(j => j.Group == "Mailsort" && j.Status != ItemStatusCode.Deleted));
+                }
+                finally { Hlp.MsoWS.AllowMailsort = Hlp.MsoWS.AllowMailmark = Hlp.MsoWS.AllowBarcoding = false; }
+            });
+        }
+
+        /// <summary>
         /// Program.Main's setting of the website address, then StartForm_Load's initialisation.
         /// </summary>
         internal static void Start()
@@ -130,7 +182,14 @@ namespace IxleLix.Tests
             TestEnv.Get<TextBox>(profile, "txtProfileName").Text = "Test profile";
             TestEnv.Click(profile, "cmdNewProfile");
             TestEnv.Click(profile, "cmdNext");
+            return Run(reference, container, dataFile, existingDps);
+        }
 
+        /// <summary>
+        /// Drives a job on from Mailsort_Service to Mailsort_Status and waits until it has processed.
+        /// </summary>
+        private static Mailsort_Status Run(string reference, string container, string dataFile = "addresses.csv", bool existingDps = false)
+        {
             Mailsort_Service service = Opened<Mailsort_Service>();
             TestEnv.Click(service, "cmdNext");
 

@@ -102,6 +102,23 @@ namespace IxleLix.Tests
         }
 
         /// <summary>
+        /// The checked mistake: data whose heading row has no postcode column stops at the import
+        /// with the code's message, and nothing is sorted.
+        /// </summary>
+        [Fact]
+        public void DataWithoutPostcodeColumnStopsWithItsMessage()
+        {
+            TestEnv.Run(() =>
+            {
+                Start();
+                Mailsort_Status status = NewJob(243, "MSO NO POSTCODE", null, "no_postcode.csv");
+                Assert.Contains("Error: 11 - Top row does not appear to contain valid column names.", TestEnv.Get<TextBox>(status, "txtStatus").Text);
+                Assert.False(File.Exists(Path.Combine(Hlp.ResultFilesFolder, Hlp.JobID, "mailsort", "report_cpr.htm")));
+                status.Close();
+            });
+        }
+
+        /// <summary>
         /// Open existing job, as StartForm opens it on the Mailmark view: each view lists its own
         /// jobs; Delete (confirmed) takes a Mailmark job and its results away, Re-Process runs a
         /// Mailsort job again through Mailsort_Service to Mailsort_Status.
@@ -221,7 +238,7 @@ namespace IxleLix.Tests
 
             Mailsort_Status status = Opened<Mailsort_Status>();
             // A stopped import leaves the buttons off and its error in the status text.
-            TestEnv.WaitFor(() => TestEnv.Get<Button>(status, "cmdNext").Enabled || Hlp.ProgressMessage.Contains(" - Error: "), 120);
+            TestEnv.WaitFor(() => TestEnv.Get<Button>(status, "cmdNext").Enabled || TestEnv.Get<TextBox>(status, "txtStatus").Text.Contains(" - Error: "), 120);
             return status;
         }
     }

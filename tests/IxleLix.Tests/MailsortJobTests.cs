@@ -171,6 +171,73 @@ namespace IxleLix.Tests
         }
 
         /// <summary>
+        /// Column detection from the heading row: an exact "Postcode" wins over a heading that only
+        /// contains the word, every column from the first address line up to the postcode is an
+        /// address line, name, DPS and weight come from their heading lists, and a quoted comma stays
+        /// in its field.
+        /// </summary>
+        [Fact]
+        public void ColumnsAreFoundFromTheHeadingNames()
+        {
+            TestEnv.Run(() =>
+            {
+                MailsortRecords records = Import(
+                    "Postcode Area,Full Name,Address Line 1,Street,District,Town,Postcode,DPS Code,Item Weight",
+                    "OX1,Alice Archer,Flat 2,\"1 High Street, Headington\",Headington,OXFORD,ox1 1aa,1a,35");
+                Assert.Equal(6, records.PostcodeColumn);
+                Assert.Equal(2, records.Count);
+                MailsortRecord r = records[1];
+                Assert.Equal(new[] { "Alice Archer", "Flat 2", "1 High Street, Headington", "Headington", "OXFORD", "", "OX1", "1AA", "1A" },
+                    new[] { r.AddressName, r.AddressLine1, r.AddressLine2, r.AddressLine3, r.AddressLine4, r.AddressLine5, r.Outward, r.Inward, r.DPS });
+                Assert.Equal(35, r.Weight);
+            });
+        }
+
+        /// <summary>
+        /// Selections and containers on a small set: postcodes give their direct selections, a
+        /// postcode the data does not know falls to its town's residue and an unknown place to
+        /// 99999; directs under the minimum fold into their residue, and containers hold as many
+        /// items as the container weight allows.
+        /// </summary>
+        [Fact]
+        public void SelectionsFollowTheMinimumAndContainersTheWeight()
+        {
+            TestEnv.Run(() =>
+            {
+                Start();
+                MailsortRecords records = Import("Name,Address1,Address2,Town,Postcode",
+                    "A,1 High St,,OXFORD,OX1 1AA", "B,2 High St,,OXFORD,OX1 2AB", "C,3 Bank St,,OXFORD,OX2 6AA",
+                    "D,4 Mill Lane,,OXFORD,OX3 7AA", "E,5 Kings Parade,,CAMBRIDGE,CB1 1AA", "F,6 Trinity St,Newnham,CAMBRIDGE,CB9 9ZZ",
+                    "G,7 Nowhere Lane,,NOWHERE,ZZ9 9ZZ");
+                records.MatchData1();
+                records.UpdateCountyTown();
+                records.MatchCounty();
+                records.MatchTown();
+                records.MatchNone();
+                Selections selections = records.GetSelections().MinimumSelectionConversion(2, false, false);
+                Parameter job = new Parameter("Mailsort", "0000099", "");
+                job.SetItemValue("item_weight", "100");
+                job.SetItemValue("max_container_weight", "250");
+                selections.ProcessContainers(job);
+
+                Assert.Equal(new[] { "281 Residue 1 1", "282 Residue 2 1", "28101 Direct 3 2", "99999 NoMatch 1 1" },
+                    selections.OrderBy(x => x.SelectionCode).Select(x => x.SelectionCode + " " + x.SelectionType + " " + x.ItemCount + " " + x.ContainerCount));
+                Assert.Equal(new long[] { 28101, 28101, 28101, 281, 282, 282, 99999 }, records.Skip(1).Select(x => x.FinalSSC));
+                Assert.Equal(new[] { 3L, 2L, 3L, 2L, 1L }, new[] { selections.eligible_direct_items, selections.eligible_direct_containers, selections.eligible_residue_items, selections.eligible_residue_containers, selections.not_eligible_items });
+                Assert.Equal("2", job.GetItemValue("max_container_size"));
+            });
+        }
+
+        private static MailsortRecords Import(params string[] lines)
+        {
+            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "import.csv");
+            File.WriteAllLines(file, lines);
+            MailsortRecords records = new MailsortRecords();
+            records.ImportCsv(file, 1000);
+            return records;
+        }
+
+        /// <summary>
         /// Program.Main's setting of the website address, then StartForm_Load's initialisation.
         /// </summary>
         internal static void Start()

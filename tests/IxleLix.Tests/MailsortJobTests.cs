@@ -17,9 +17,9 @@ namespace IxleLix.Tests
                 Hlp.MsoWS.AllowMailsort = true;
                 try
                 {
-                    NewJob(243, "MSO TEST 1", null);
+                    NewJob(243, "MSO TEST 1", "Bundles");
                     string folder = Path.Combine(Hlp.ResultFilesFolder, Hlp.JobID, "mailsort");
-                    foreach (string file in new[] { "report_cpr.htm", "report_cpr.xml", "report_line_listing.htm", "report_line_listing.csv", "addresses.csv", "containers.csv", "labels.pdf" })
+                    foreach (string file in new[] { "report_cpr.htm", "report_cpr.xml", "report_line_listing.htm", "report_line_listing.csv", "addresses.csv", "containers.csv", "labels.pdf", "cages.csv" })
                         Assert.True(File.Exists(Path.Combine(folder, file)), file + " missing: " + string.Join(" | ", TestEnv.Messages));
                     string[] addresses = File.ReadAllLines(Path.Combine(folder, "addresses.csv"));
                     Assert.Equal(31, addresses.Length);

@@ -595,8 +595,8 @@ namespace IxleLix
                 string serviceCodeX = Hlp.MaxLength(Job.GetItemValue("dsa_ukmail_service_code"), 3); 
                 string isMachineable = Hlp.MaxLength(Job.GetItemValue("dsa_ukmail_machineable"), 1);
                 
-                // These are per-item prices. Zones E and Z, and any unrecognised zone, are charged
-                // at the national rate.
+                // These are per-item prices. Zones D, E and Z, and any unrecognised zone, are
+                // charged at the national rate.
                 double nationalPrice = 0.44642;
                 double priceA = 0.42076;
                 double priceB = 0.44255;
@@ -613,6 +613,7 @@ namespace IxleLix
                         container.PriceA = container.ZoneA * priceA;
                         container.PriceB = container.ZoneB * priceB;
                         container.PriceC = container.ZoneC * priceC;
+                        container.PriceD = container.ZoneD * nationalPrice;
                         container.PriceE = container.ZoneE * nationalPrice;
                         container.PriceZ = container.ZoneZ * nationalPrice;
                         container.TotalPriceZones = container.PriceA + container.PriceB + container.PriceC + container.PriceD + container.PriceE + container.PriceZ;

@@ -90,6 +90,68 @@ namespace IxleLix.Tests
             });
         }
 
+        [Fact]
+        public void ContainersCloseAtTheMaximumWithinASelectionAndAreOptimisedByZone()
+        {
+            Dsa_UKMail um = new Dsa_UKMail { Job = UKMailJob(), ProcessSelections = new Selections() };
+            um.ProcessSelections.Add(NewSelection(28101, "OX1 1AA C", "OX1 2AB A", "OX1 3BD A", "OX1 4AE A"));
+            um.ProcessSelections.Add(NewSelection(28102, "OX3 7AH D", "OX4 2AL D"));
+            um.ProcessSelections.Add(NewSelection(99999, "ZZ1 1ZZ  "));
+            um.AllocateContainers();
+            um.ZonalOptimising();
+            // Zone A is dearer nationally; zone C is cheaper nationally; zone D has no zonal price of its own.
+            Assert.Equal(new[] { "REF-000001 28101 3 60 Z", "REF-000002 28101 1 20 N", "REF-000003 28102 2 40 N" },
+                um.Containers.Select(c => c.ContainerCode + " " + c.SelectionCode + " " + c.ItemCount + " " + c.TotalWeight + " " + c.ZonalOptimasationReference));
+            Assert.Equal(new[] { "OX1 2AB", "OX1 3BD", "OX1 4AE" }, um.Containers[0].MailsortRecords.Select(r => r.Postcode));
+        }
+
+        [Fact]
+        public void ImportFileLinesHaveTheWritersFixedWidthFields()
+        {
+            TestEnv.Run(() =>
+            {
+                MailsortJobTests.Start();
+                string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                Directory.CreateDirectory(folder);
+                try
+                {
+                    Dsa_UKMail um = new Dsa_UKMail(813) { Job = UKMailJob(), ProcessSelections = new Selections(), MailsortFilesFolder = folder };
+                    um.Job.SetItemValue("dsa_ukmail_account_number", "K123456789XYZ");
+                    um.Job.SetItemValue("dsa_ukmail_mailing_id", "MAILING 2026-12 OXFORD AND CAMBRIDGE");
+                    um.Job.SetItemValue("dsa_ukmail_collection_date", "15/12/2026");
+                    um.Job.SetItemValue("dsa_ukmail_batch_cell_id", "CELL7");
+                    um.ProcessSelections.Add(NewSelection(28101, "OX1 1AA A", "OX1 2AB B"));
+                    um.AllocateContainers();
+                    um.ZonalOptimising();
+                    um.Write_UK_Mail_import_file();
+                    string expected = "28101     " + "00002" + "000040" + "L" + "Y" + "813" + "K123456789" + "MAILING 2026-12 OXFO"
+                        + "REF-000001          " + "ALT-000001          " + "15122026" + "CELL7               "
+                        + "00001" + "00001" + "00000" + "00000" + "0000000000" + new string(' ', 80) + "Z";
+                    Assert.Equal(new[] { expected }, File.ReadAllLines(Path.Combine(folder, "ukmail_import_file.txt")));
+                }
+                finally { Directory.Delete(folder, true); }
+            });
+        }
+
+        private static Parameter UKMailJob()
+        {
+            Parameter job = new Parameter();
+            job.SetItemValue("max_container_size", "3");
+            job.SetItemValue("item_weight", "20");
+            job.SetItemValue("dsa_ukmail_customer_ref", "REF");
+            job.SetItemValue("dsa_ukmail_alternate_ref", "ALT");
+            return job;
+        }
+
+        /// <summary>A selection of records given as "postcode zone".</summary>
+        private static Selection NewSelection(long code, params string[] records)
+        {
+            Selection selection = new Selection { SelectionCode = code, ItemCount = records.Length };
+            foreach (string record in records)
+                selection.MailsortRecords.Add(new MailsortRecord { Postcode = record.Substring(0, 7), Zone = record.Substring(8).Trim() });
+            return selection;
+        }
+
         /// <summary>
         /// A new profile through Mailsort_Service's UK Mail tab, service code 813 (Access 1400 Letters).
         /// </summary>

@@ -239,6 +239,7 @@ namespace IxleLix
                 {
                     process.WriteUKMailData = true;
                     Hlp.Mailsort.SystemData.Selectiontype = "wholesale";
+                    Hlp.Mailsort.SystemData.ResetSortLists();
                 }
                 else
                 {

@@ -127,6 +127,7 @@ namespace IxleLix
             // first one.
             FolderMailsort = VersionSSC.Replace("R", "_r") + "_db";
             FolderCFL = VersionCFL.Replace("R", "_r") + "_cfl";
+            FolderWholesale = FolderMailsort;
             // Downloads must finish before the loads, because each Load method reads the local
             // copy and quietly leaves its list empty if the file is missing.
             downloadFiles();

@@ -1,7 +1,9 @@
 // Stand-in for the program's website (Hlp.UrlIxleLix): serves the files under stubs/website/ by URL path
-// on http://127.0.0.1:8732, and 404 for anything else.
+// on http://127.0.0.1:8732, a folder asked for as <folder>.zip zipped on the fly (the wholesale
+// selection files), and 404 for anything else.
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Threading;
 
@@ -40,9 +42,10 @@ namespace Servers
                 {
                     string path = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/');
                     string file = Path.GetFullPath(Path.Combine(root, path));
-                    if (file.StartsWith(root) && File.Exists(file))
+                    string folder = file.EndsWith(".zip") ? file.Substring(0, file.Length - 4) : null;
+                    if (file.StartsWith(root) && (File.Exists(file) || Directory.Exists(folder)))
                     {
-                        byte[] data = File.ReadAllBytes(file);
+                        byte[] data = File.Exists(file) ? File.ReadAllBytes(file) : Zip(folder);
                         context.Response.ContentLength64 = data.Length;
                         context.Response.OutputStream.Write(data, 0, data.Length);
                     }
@@ -53,6 +56,17 @@ namespace Servers
                 }
                 catch (Exception) { context.Response.StatusCode = 500; }
                 context.Response.Close();
+            }
+        }
+
+        private static byte[] Zip(string folder)
+        {
+            using (MemoryStream zip = new MemoryStream())
+            {
+                using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create))
+                    foreach (string file in Directory.GetFiles(folder))
+                        archive.CreateEntryFromFile(file, Path.GetFileName(file));
+                return zip.ToArray();
             }
         }
     }

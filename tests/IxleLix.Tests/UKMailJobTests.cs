@@ -57,11 +57,17 @@ namespace IxleLix.Tests
                     Assert.Equal(original.Skip(1).OrderBy(row => row), rows.Select(row => row[9]).OrderBy(row => row));
                     foreach (string[] row in rows)
                     {
-                        // The container of each address is a line of the import file, with its selection and zonal reference.
+                        // The wholesale set's zones: OX1 and OX2 A, OX3 and OX4 B, CB C, YO D.
+                        string postcode = row[9].Split(',').Last();
+                        Assert.Equal(postcode.StartsWith("CB") ? "C" : postcode.StartsWith("YO") ? "D" : string.CompareOrdinal(postcode, "OX3") < 0 ? "A" : "B", row[3]);
+                        // The container of each address is a line of the import file, with its selection, zone counts and zonal reference.
                         string container = import.Single(line => line.Substring(56, 20).TrimEnd() == row[1]);
                         Assert.Equal(container.Substring(0, 10).TrimEnd(), row[2]);
+                        Assert.Equal(rows.Count(r => r[1] == row[1] && r[3] == row[3]), int.Parse(container.Substring(124 + 5 * (row[3][0] - 'A'), 5)));
                         Assert.Equal(container.Substring(234, 1), row[4]);
                     }
+                    // Zones A and B are cheaper than the national rate, C dearer, D the same.
+                    Assert.Equal("ZZZNNNNNN", string.Concat(import.Select(line => line[234])));
                     status.Close();
                 }
                 finally { Hlp.CustomerID = 0; Hlp.MsoWS.AllowMailsort = false; }

@@ -1188,6 +1188,9 @@ namespace IxleLix
                 else
                 {
                     LoadSORTA(FolderMailsort);
+                    LoadSORTFL(FolderCFL);
+                    LoadMechFL(FolderCFL);
+                    LoadCageBreaks(FolderMailsort);
                 }
             }
 

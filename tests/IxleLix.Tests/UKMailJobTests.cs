@@ -69,6 +69,10 @@ namespace IxleLix.Tests
                     // Zones A and B are cheaper than the national rate, C dearer, D the same.
                     Assert.Equal("ZZZNNNNNN", string.Concat(import.Select(line => line[234])));
                     status.Close();
+
+                    // A Mailsort job after it in the same session, back on the ordinary set, runs through to its addresses.
+                    MailsortJobTests.NewJob(243, "MSO AFTER UKM", null).Close();
+                    Assert.Equal(31, File.ReadAllLines(Path.Combine(Hlp.ResultFilesFolder, Hlp.JobID, "mailsort", "addresses.csv")).Length);
                 }
                 finally { Hlp.CustomerID = 0; Hlp.MsoWS.AllowMailsort = false; }
             });

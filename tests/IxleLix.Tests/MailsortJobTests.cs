@@ -52,7 +52,7 @@ namespace IxleLix.Tests
         /// <summary>
         /// Drives a new job from Mailsort_Profile to Mailsort_Status and waits until it has processed.
         /// </summary>
-        private static Mailsort_Status NewJob(long defaultService, string reference, string container)
+        internal static Mailsort_Status NewJob(long defaultService, string reference, string container)
         {
             Mailsort_Profile profile = new Mailsort_Profile { DefaultService = defaultService };
             profile.Show();

@@ -43,6 +43,10 @@ namespace IxleLix.Tests
 
                 Hlp.MsoWS.AllowMailsort = true;
                 Hlp.MsoWS.AllowMailmark = true;
+                // DPS matched here, as PIF Data Setup's "Run DPS online" unticked would have it (that
+                // form lacks its resources): the back-end stand-in never finishes an online DPS order.
+                string dpsOnline = Hlp.Parameters.GetItemValue("Application", "Parameters", "RunDpsOnline");
+                Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", "N");
                 Mailsort_Status status = null;
                 Mailmark_Job job = null;
                 try
@@ -113,8 +117,92 @@ namespace IxleLix.Tests
                 {
                     Hlp.MsoWS.AllowMailsort = false;
                     Hlp.MsoWS.AllowMailmark = false;
+                    Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", dpsOnline);
                     job?.Close();
                     status?.Close();
+                }
+            });
+        }
+
+        /// <summary>
+        /// The Mailmark 2D data: country "JGB ", information type, version, class, supply chain
+        /// (7), item (8), postcode with DPS (9), service type, return-to-sender postcode (7), six
+        /// reserved spaces and the customer content, cut to 51 (type 7), 90 (type 9) or 70 (type 29)
+        /// characters and upper-cased.
+        /// </summary>
+        [Fact]
+        public void BarcodeHoldsTheMailmark2DFieldsCutToEachFormatsLength()
+        {
+            TestEnv.Run(() =>
+            {
+                TestEnv.InitLikeStartForm();
+                Barcode b = new Barcode { UPUCountryID = "JGB ", InformationTypeID = "0", VersionID = "1", Class = "2", SupplyChainID = "1234", ItemID = "00000042", Postcode = "OX1 1AA", DPS = "1A", ServiceType = "0", ReturnToSenderPostcode = "yo10 3ab", CustomerContent = new string('c', 50) };
+                b.FixReturnToSenderPostcode();
+                string fields = "JGB 0120001234" + "00000042" + "OX11AA1A " + "0" + "YO103AB" + "      ";
+                foreach (KeyValuePair<string, int> format in new Dictionary<string, int> { { "7-2D", 51 }, { "9-2D", 90 }, { "29-2D-H", 70 }, { "29-2D-V", 70 } })
+                {
+                    b.BarcodeFormat = format.Key;
+                    Assert.Equal((fields + new string('C', 45)).Substring(0, format.Value), b.GetBarcode());
+                }
+            });
+        }
+
+        /// <summary>
+        /// The postcode block: a full postcode with its DPS, the default DPS 9Z for none or 9U, and
+        /// the default postcode XY99 1AA for anything short of a full postcode (told in
+        /// PostcodeDefault); the return-to-sender postcode kept for an outward code, blank when it is
+        /// no postcode.
+        /// </summary>
+        [Fact]
+        public void BarcodePostcodesTakeTheirDefaultsWhenNotFull()
+        {
+            TestEnv.Run(() =>
+            {
+                TestEnv.InitLikeStartForm();
+                Barcode b = new Barcode { UPUCountryID = "JGB ", InformationTypeID = "0", VersionID = "1", Class = "1", SupplyChainID = "1000001", ItemID = "00000001", ServiceType = "1", BarcodeFormat = "9-2D" };
+                string[] cases = { "EC1A 1BB|1A|OX1|EC1A1BB1A|OX1    |", "w1 1aa|9U|OX1 1|W11AA9Z  |OX11   |", "OX1|2B|N/A|XY991AA9Z|       |XY99 1AA" };
+                foreach (string[] c in cases.Select(x => x.Split('|')))
+                {
+                    b.Postcode = c[0];
+                    b.DPS = c[1];
+                    b.ReturnToSenderPostcode = c[2];
+                    b.FixReturnToSenderPostcode();
+                    string barcode = b.GetBarcode();
+                    Assert.Equal(c[3] + "1" + c[4], barcode.Substring(22, 17));
+                    Assert.Equal(c[5], b.PostcodeDefault);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Mailmark_Job numbers the items on from the chain's NextItemID; once the next number would
+        /// pass 9999995 it starts again at 1.
+        /// </summary>
+        [Fact]
+        public void ItemNumbersStartAgainAt1OnceTheNextWouldPass9999995()
+        {
+            TestEnv.Run(() =>
+            {
+                MailsortJobTests.Start();
+                Modal.Reset();
+                Parameters chains = Hlp.Mailmark.SupplyChainIDList;
+                bool listed = chains.Any(p => p.Group == "Test" && p.Name == "1000002");
+                Parameter chain = chains.GetParameter("Test", "1000002");
+                string next = chain.GetItemValue("NextItemID");
+                chain.SetItemValue("NextItemID", "9999980");
+                try
+                {
+                    string jobID = EManifestJobTests.NewBarcodeJob();
+                    string file = Path.Combine(Hlp.ResultFilesFolder, jobID, "mailmark", "system", "item_data_" + jobID + ".csv");
+                    string[] ids = File.ReadAllLines(file).Skip(1).Where(l => l.Trim() != "").Select(l => Hlp.SplitSpecial(l, ",")[0]).ToArray();
+                    Assert.Equal(new[] { "9999980", "10000009" }, new[] { ids.First(), ids.Last() });
+                    Assert.Equal("1", chain.GetItemValue("NextItemID"));
+                }
+                finally
+                {
+                    if (listed) chain.SetItemValue("NextItemID", next);
+                    else chains.Remove(chain);
+                    chains.Save(true);
                 }
             });
         }

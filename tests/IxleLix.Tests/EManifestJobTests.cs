@@ -462,7 +462,7 @@ namespace IxleLix.Tests
         /// A new job made with Mailmark_Job as the program's "new job" does (next job number), on
         /// the test addresses, without images: status 29 and its item data file.
         /// </summary>
-        private static string NewBarcodeJob()
+        internal static string NewBarcodeJob()
         {
             long next = Hlp.Jobs.GetItemValueLong("AAA", "NextValues", "NextJobID");
             if (next == 0) next = 1;

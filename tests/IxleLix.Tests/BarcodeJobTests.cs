@@ -125,6 +125,30 @@ namespace IxleLix.Tests
         }
 
         /// <summary>
+        /// Without the eMHS settings of the environment in use the supply chain dialog says so and
+        /// closes with no chain, so no job form follows.
+        /// </summary>
+        [Fact]
+        public void SupplyChainDialogRefusesAnEnvironmentWithoutItsEMHSSettings()
+        {
+            TestEnv.Run(() =>
+            {
+                MailsortJobTests.Start();
+                Modal.Reset();
+                string environment = Hlp.Parameters.GetValue("Mailmark", "UseEnvironment");
+                Hlp.Parameters.SetValue("Mailmark", "UseEnvironment", "Production");
+                try
+                {
+                    int seen = TestEnv.Messages.Count;
+                    Assert.NotEqual(DialogResult.OK, new Dialog_SupplyChain_Select().ShowDialog());
+                    Assert.Equal("", Hlp.DialogMessage);
+                    Assert.Contains(TestEnv.Messages.Skip(seen), m => m.Contains("The login credentials for your eMHS Production account have not been entered properly"));
+                }
+                finally { Hlp.Parameters.SetValue("Mailmark", "UseEnvironment", environment); }
+            });
+        }
+
+        /// <summary>
         /// The Mailmark 2D data: country "JGB ", information type, version, class, supply chain
         /// (7), item (8), postcode with DPS (9), service type, return-to-sender postcode (7), six
         /// reserved spaces and the customer content, cut to 51 (type 7), 90 (type 9) or 70 (type 29)

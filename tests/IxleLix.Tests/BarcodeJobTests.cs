@@ -38,15 +38,23 @@ namespace IxleLix.Tests
                 TestEnv.Get<TextBox>(mm, "txtEMHSTestParticipantID").Text = "9000123";
                 TestEnv.Get<CheckBox>(mm, "chkRunBarcodeImagesOnline").Checked = false;
                 Modal.Click(mm, "cmdOK");
-                Modal.Click(setup, "cmdCancel");
+                // DPS matched here, not online: the back-end stand-in runs no back-office processor
+                // to finish an online DPS order.
+                Modal.Click(setup, "cmdOpenPIF_Import");
+                PIF_Import pif = TestEnv.OpenForm<PIF_Import>();
+                TestEnv.Get<CheckBox>(pif, "chkRunDpsOnline").Checked = false;
+                Modal.Answer("Do you want to exit without running the Import?", DialogResult.Yes);
+                Modal.Click(pif, "cmdClose");
+                Modal.Click(setup, "cmdOK");
                 start.Close();
+
+                // The settings survive a restart.
+                MailsortJobTests.Start();
+                Assert.Equal("9000123", Hlp.Parameters.GetItemValue("Mailmark", "eMHS_Test", "ParticipantID"));
+                Assert.Equal("N", Hlp.Parameters.GetItemValue("Application", "Parameters", "RunDpsOnline"));
 
                 Hlp.MsoWS.AllowMailsort = true;
                 Hlp.MsoWS.AllowMailmark = true;
-                // DPS matched here, as PIF Data Setup's "Run DPS online" unticked would have it (that
-                // form lacks its resources): the back-end stand-in never finishes an online DPS order.
-                string dpsOnline = Hlp.Parameters.GetItemValue("Application", "Parameters", "RunDpsOnline");
-                Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", "N");
                 Mailsort_Status status = null;
                 Mailmark_Job job = null;
                 try
@@ -117,7 +125,6 @@ namespace IxleLix.Tests
                 {
                     Hlp.MsoWS.AllowMailsort = false;
                     Hlp.MsoWS.AllowMailmark = false;
-                    Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", dpsOnline);
                     job?.Close();
                     status?.Close();
                 }

@@ -130,7 +130,8 @@ namespace IxleLix
                 }
             }
             populateComboBox(cboInformationType, Hlp.Mailmark.InformationTypeIDs, informationType);
-            populateComboBox(cboClass, Hlp.Mailmark.LetterClasses, getJobValue("class", ""));
+            // Without a saved class, the class of the Mailsort run's service applies.
+            populateComboBox(cboClass, Hlp.Mailmark.LetterClasses, getJobValue("class", Hlp.Mailsort.GetService(jobMailsort.GetItemValueLong("service_id")).ClassCode.ToString()));
             populateComboBox(cboMailType, Hlp.Mailmark.MailTypes, getJobValue("mail_type", ""));
             // Without a saved format, the item format of the Mailsort run applies.
             populateComboBox(cboFormat, Hlp.Mailmark.LetterFormats, getJobValue("format", Hlp.Mailmark.LetterFormats.GetIdFromValue(jobMailsort.GetItemValue("item_format"))));

@@ -110,7 +110,8 @@ namespace IxleLix.Tests
                     reader.Options.PossibleFormats = new List<BarcodeFormat> { BarcodeFormat.DATA_MATRIX };
                     foreach (string[] item in new[] { items[0], items[29] })
                     {
-                        Assert.NotEqual("", item[barcode]);
+                        // "JGB ", information type, version, then the class of the job's 2nd class service.
+                        Assert.Equal('2', item[barcode][6]);
                         // Through a stream: Mono hands a file name to libgdiplus as it stands.
                         using (Stream file = File.OpenRead(Path.Combine(folder, "Barcodes", "mailmark_" + item[0] + ".png")))
                         using (Bitmap image = new Bitmap(file))

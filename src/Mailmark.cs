@@ -511,22 +511,6 @@ namespace IxleLix
         /// </summary>
         private T call<T>(Func<IPosterUpload, T> operation)
         {
-            // Under Mono a call made on the forms thread at times waits for a completion posted to
-            // that thread's synchronisation context, and times out: the call runs without it.
-            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                return callOperation(operation);
-            }
-            finally
-            {
-                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
-            }
-        }
-
-        private T callOperation<T>(Func<IPosterUpload, T> operation)
-        {
             BasicHttpBinding binding = new BasicHttpBinding(url.StartsWith("https", StringComparison.OrdinalIgnoreCase) ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None);
             binding.MaxReceivedMessageSize = 10000000;
             using (PosterUploadClient client = new PosterUploadClient(binding, new EndpointAddress(url)))

@@ -29,15 +29,7 @@ namespace IxleLix.Tests
                 start.Show();
                 Modal.Click(start, "cmdSetup");
                 Setup setup = TestEnv.OpenForm<Setup>();
-                Modal.Click(setup, "cmdMailmarkSetup");
-                Mailmark_Setup mm = TestEnv.OpenForm<Mailmark_Setup>();
-                TestEnv.Get<ComboBox>(mm, "cboUseEnvironment").Text = "Test";
-                TestEnv.Get<TextBox>(mm, "txtEMHSTestUrl").Text = "http://127.0.0.1:8733/emhs";
-                TestEnv.Get<TextBox>(mm, "txtEMHSTestUserName").Text = "ixlelix-emhs";
-                TestEnv.Get<TextBox>(mm, "txtEMHSTestPassword").Text = "StandIn-8733";
-                TestEnv.Get<TextBox>(mm, "txtEMHSTestParticipantID").Text = "9000123";
-                TestEnv.Get<CheckBox>(mm, "chkRunBarcodeImagesOnline").Checked = false;
-                Modal.Click(mm, "cmdOK");
+                EManifestJobTests.EnterMailmarkSetup(setup);
                 // DPS matched here, not online: the back-end stand-in runs no back-office processor
                 // to finish an online DPS order.
                 Modal.Click(setup, "cmdOpenPIF_Import");

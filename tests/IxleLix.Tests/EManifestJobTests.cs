@@ -426,6 +426,20 @@ namespace IxleLix.Tests
 
         #region Helpers
 
+        /// <summary>Setup → Mailmark Setup: the Test environment at the eMHS stand-in's account.</summary>
+        internal static void EnterMailmarkSetup(Setup setup)
+        {
+            Modal.Click(setup, "cmdMailmarkSetup");
+            Mailmark_Setup mm = TestEnv.OpenForm<Mailmark_Setup>();
+            TestEnv.Get<ComboBox>(mm, "cboUseEnvironment").Text = "Test";
+            TestEnv.Get<TextBox>(mm, "txtEMHSTestUrl").Text = "http://127.0.0.1:8733/emhs";
+            TestEnv.Get<TextBox>(mm, "txtEMHSTestUserName").Text = "ixlelix-emhs";
+            TestEnv.Get<TextBox>(mm, "txtEMHSTestPassword").Text = "StandIn-8733";
+            TestEnv.Get<TextBox>(mm, "txtEMHSTestParticipantID").Text = "9000123";
+            TestEnv.Get<CheckBox>(mm, "chkRunBarcodeImagesOnline").Checked = false;
+            Modal.Click(mm, "cmdOK");
+        }
+
         /// <summary>
         /// The start's initialisation, the eMHS stand-in entered in Setup → Mailmark Setup, and a
         /// job ready to upload (status 29 with its item data file) in the chain.
@@ -438,15 +452,7 @@ namespace IxleLix.Tests
             start.Show();
             Modal.Click(start, "cmdSetup");
             Setup setup = TestEnv.OpenForm<Setup>();
-            Modal.Click(setup, "cmdMailmarkSetup");
-            Mailmark_Setup mm = TestEnv.OpenForm<Mailmark_Setup>();
-            TestEnv.Get<ComboBox>(mm, "cboUseEnvironment").Text = "Test";
-            TestEnv.Get<TextBox>(mm, "txtEMHSTestUrl").Text = "http://127.0.0.1:8733/emhs";
-            TestEnv.Get<TextBox>(mm, "txtEMHSTestUserName").Text = "ixlelix-emhs";
-            TestEnv.Get<TextBox>(mm, "txtEMHSTestPassword").Text = "StandIn-8733";
-            TestEnv.Get<TextBox>(mm, "txtEMHSTestParticipantID").Text = "9000123";
-            TestEnv.Get<CheckBox>(mm, "chkRunBarcodeImagesOnline").Checked = false;
-            Modal.Click(mm, "cmdOK");
+            EnterMailmarkSetup(setup);
             Modal.Click(setup, "cmdCancel");
             start.Close();
 

@@ -244,8 +244,6 @@ namespace IxleLix.Tests
         {
             object settings = typeof(Hlp).Assembly.GetType("IxleLix.Properties.Settings").GetProperty("Default").GetValue(null);
             Hlp.UrlIxleLix = (string)settings.GetType().GetProperty("UrlIxleLix").GetValue(settings);
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             TestEnv.InitLikeStartForm();
         }
 

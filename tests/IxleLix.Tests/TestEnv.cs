@@ -59,6 +59,8 @@ namespace IxleLix.Tests
                 servers.Join();
                 Thread thread = new Thread(() =>
                 {
+                    // As Program.Main has it.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
                     System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
                     answer.Tick += (s, e) => AnswerMessageBoxes();
                     answer.Start();

@@ -1053,6 +1053,7 @@ namespace IxleLix
                         // "Ready to upload".
                         jobAllMailmark.SetItemValue("progress_status_desc", "Processing complete");
                         jobAllMailmark.SetItemValue("job_reference", MailmarkRecords.BatchReference);
+                        JobMailmark.SetItemValue("job_reference", MailmarkRecords.BatchReference);
                         jobAllMailmark.SetItemValue("supply_chain_id", SupplyChainID);
                         jobAllMailmark.SetItemValue("date_completed", Hlp.FormatDateTime(System.DateTime.Now));
                         jobAllMailmark.SetItemValue("progress_status_desc", "Ready to upload");

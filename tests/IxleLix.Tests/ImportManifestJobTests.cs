@@ -152,11 +152,12 @@ namespace IxleLix.Tests
 
         /// <summary>
         /// Processes the imported job, checks it is ready to upload, moves on to EManifest_Manifest,
-        /// creates a manifest handing over in days and adds the job to it.
+        /// creates a manifest handing over in days, adds the job to it and uploads it.
         /// </summary>
         private static void ProcessAndAddToManifest(EManifest_DSA2 dsa2, int days)
         {
             string jobID = dsa2.JobID;
+            string reference = Text(dsa2, "txtJobReference");
             TestEnv.Click(dsa2, "cmdProcess");
             TestEnv.WaitFor(() => TestEnv.Get<Button>(dsa2, "cmdNext").Enabled);
 
@@ -191,6 +192,17 @@ namespace IxleLix.Tests
             Assert.Equal(manifestID.ToString(), job.GetItemValue("manifest_id"));
             Assert.Equal("30", job.GetItemValue("mmk_job_status_code"));
             Assert.Contains(TestEnv.Get<ListView>(manifest, "lstJobs").Items.Cast<ListViewItem>(), i => i.Text == jobID);
+
+            // Uploaded, its batch at eMHS carries the file's batch reference.
+            Modal.Reset();
+            Modal.OnShown<EManifest_Upload>(upload =>
+            {
+                Modal.Click(upload, "cmdUpload");
+                Modal.Click(upload, "cmdOK");
+            });
+            Modal.Click(manifest, "cmdJobOpen");
+            Assert.True(Hlp.Mailmark.ReviewManifest2(manifestID).Success);
+            Assert.Contains(", " + reference + "): ", Hlp.Mailmark.ManifestSummary);
             CloseForms();
         }
 

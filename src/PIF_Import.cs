@@ -185,6 +185,8 @@ namespace IxleLix
                 // Close is disabled for the whole import because ControlBox is false, which makes
                 // it the only way the form offers to leave mid-import.
                 cmdClose.Enabled = false;
+                // DPS is matched on this machine from now on, as closing the form would store it.
+                Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", chkRunDpsOnline.Checked ? "Y" : "N");
                 Hlp.ProgressMessage = "PIF Import Starting";
                 statusBarUpdate();
                 timer1.Start();

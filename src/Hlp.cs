@@ -38,6 +38,7 @@ namespace IxleLix
 
         public static string UrlIxleLix = "https://www.sortingservice.example";
         public static string FolderIxleLix = "IxleLix";
+        public static string UrlUploadFtp = "ftp://ftp.upload-host.example";
 
         public static StartForm Startform = null;
 
@@ -1060,7 +1061,7 @@ namespace IxleLix
         public static bool UploadFtp(string filename, string destinationfile)
         {
             bool status = false;
-            string ftp = "ftp://ftp.upload-host.example";
+            string ftp = UrlUploadFtp;
             string username = "FTP_USERNAME";
             string password = "FTP_PASSWORD";
 

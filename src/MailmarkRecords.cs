@@ -3076,15 +3076,15 @@ namespace IxleLix
                         }
                         if (filename.EndsWith(".png"))
                         {
-                            barcodeImage.Save(filename, System.Drawing.Imaging.ImageFormat.Png);
+                            using (System.IO.Stream stream = System.IO.File.Create(filename)) { barcodeImage.Save(stream, System.Drawing.Imaging.ImageFormat.Png); }
                         }
                         else if (filename.EndsWith(".jpg"))
                         {
-                            barcodeImage.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            using (System.IO.Stream stream = System.IO.File.Create(filename)) { barcodeImage.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg); }
                         }
                         else
                         {
-                            barcodeImage.Save(filename, System.Drawing.Imaging.ImageFormat.Gif);
+                            using (System.IO.Stream stream = System.IO.File.Create(filename)) { barcodeImage.Save(stream, System.Drawing.Imaging.ImageFormat.Gif); }
                         }
                     }
                 }

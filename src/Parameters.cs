@@ -230,9 +230,8 @@ namespace IxleLix
       public String GetItemValue(String group, String name, String itemid, String defaultvalue)
          {
          String value = GetItemValue(group, name, itemid);
-         // Only an empty string triggers the default; a null from a missing parameter passes
-         // through unchanged.
-         if (value == "")
+         // An empty string and a null from a missing parameter both give the default.
+         if (String.IsNullOrEmpty(value))
             {
             value = defaultvalue;
             }

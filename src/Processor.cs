@@ -1705,7 +1705,7 @@ namespace IxleLix
                 if (Hlp.ProgressPercentWebsite >= 0)
                 {
                     Hlp.ProgressPercentWebsite = 90;
-                    Hlp.ProgressMessageWebsite = "DPS matching complete";
+                    Hlp.ProgressMessageWebsite = "Barcode image generation complete";
                     Hlp.SetProgressMessage(Hlp.ProgressMessageWebsite);
 
                     Hlp.MsoWS.Processor_UpdateStatus(orderID, "Y", "Y", 90, Hlp.ProgressMessageWebsite);
@@ -3386,8 +3386,9 @@ namespace IxleLix
         {
             try
             {
-                string baseFull = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-                string full = Path.GetFullPath(path);
+                // Backslashes are separators here too, as MONO_IOMAP takes them where they are not.
+                string baseFull = Path.GetFullPath(folder.Replace('\\', Path.DirectorySeparatorChar)).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+                string full = Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar));
                 return full.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)

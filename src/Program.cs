@@ -12,6 +12,7 @@ namespace IxleLix
         static void Main()
         {
             Hlp.UrlIxleLix = Properties.Settings.Default.UrlIxleLix;
+            Hlp.UrlUploadFtp = Properties.Settings.Default.UrlUploadFtp;
             // Under Mono a web-service call made on the forms' thread can wait for ever on the forms'
             // synchronisation context, which the program does not use.
             WindowsFormsSynchronizationContext.AutoInstall = false;

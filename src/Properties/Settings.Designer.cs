@@ -21,5 +21,14 @@ namespace IxleLix.Properties {
                 return ((string)(this["UrlIxleLix"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ftp://127.0.0.1:8736")]
+        public string UrlUploadFtp {
+            get {
+                return ((string)(this["UrlUploadFtp"]));
+            }
+        }
     }
 }

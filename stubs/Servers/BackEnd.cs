@@ -27,15 +27,15 @@ namespace Servers
     {
         private readonly string productListFolder;
         private readonly string root;
-        private readonly Dictionary<long, wsProcessorOrder> orders = new Dictionary<long, wsProcessorOrder>();
-        private readonly Dictionary<long, string> sessionTokens = new Dictionary<long, string>();
+        private readonly BackOffice backOffice;
 
         /// <summary>
         /// websiteFolder is stubs/website (its product list gives the prices); filesFolder is the
-        /// folder the file operations act on.
+        /// folder the file operations act on; backOffice holds the orders.
         /// </summary>
-        public BackEnd(string websiteFolder, string filesFolder)
+        public BackEnd(string websiteFolder, string filesFolder, BackOffice backOffice)
         {
+            this.backOffice = backOffice;
             productListFolder = Path.Combine(websiteFolder, "content", "system_data_files", "productList");
             root = Path.GetFullPath(filesFolder);
             Directory.CreateDirectory(Path.Combine(root, "upload"));
@@ -59,35 +59,27 @@ namespace Servers
 
         #region Orders
 
+        /// <summary>
+        /// Records an order as given; its service is the given service or else its product (950
+        /// desktop DPS, 960 desktop barcode images, ...).
+        /// </summary>
         public Desktop_NewJobResponse Desktop_NewJob(Desktop_NewJobRequest request)
         {
             wsProcessorOrder given = request.Body.processOrder ?? new wsProcessorOrder();
-            long orderID = orders.Count + 1;
-            wsProcessorOrder order = new wsProcessorOrder
+            string token = Guid.NewGuid().ToString();
+            long orderID = backOffice.Insert("INSERT INTO Orders (CustomerID, ProductID, ServiceID, PickupID, SessionToken, ProcessType, Filename, ProcessingStatus, PercentComplete, Processed, FileUploaded, Accepted, FinalProcess, Processor) VALUES (?, ?, ?, ?, ?, ?, ?, 'Awaiting payment', 0, 'N', ?, 'N', 'N', NULL)",
+                given.CustomerID, given.ProductID, given.ServiceID != 0 ? given.ServiceID : given.ProductID, Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(),
+                token, given.ProcessType ?? "", given.Filename ?? "", given.FileUploaded ?? "N");
+            foreach (wsProcessorOrderItem item in given.Items ?? new ArrayOfWsProcessorOrderItem())
             {
-                OrderID = orderID,
-                CustomerID = given.CustomerID,
-                ProductID = given.ProductID,
-                ServiceID = given.ServiceID,
-                PickupID = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(),
-                Items = given.Items,
-                ProcessType = given.ProcessType,
-                Filename = given.Filename,
-                ProcessingStatus = "Awaiting payment",
-                PercentComplete = 0,
-                Processed = "N",
-                FileUploaded = given.FileUploaded,
-                Accepted = "N",
-                FinalProcess = "N"
-            };
-            orders[orderID] = order;
-            sessionTokens[orderID] = Guid.NewGuid().ToString();
+                backOffice.Execute("INSERT INTO Order_Items (OrderID, OrderKey, ValueText) VALUES (?, ?, ?)", orderID, item.Key, item.Value);
+            }
             return new Desktop_NewJobResponse(new Desktop_NewJobResponseBody(new wsProcessorResponse
             {
                 Success = true,
                 OrderID = orderID,
-                CustomerID = order.CustomerID,
-                SessionToken = sessionTokens[orderID],
+                CustomerID = given.CustomerID,
+                SessionToken = token,
                 ServerTime = DateTime.Now
             }));
         }
@@ -95,30 +87,14 @@ namespace Servers
         public Desktop_GetOrderResponse Desktop_GetOrder(Desktop_GetOrderRequest request)
         {
             wsProcessorResponse r = new wsProcessorResponse { ServerTime = DateTime.Now };
-            wsProcessorOrder order;
-            if (orders.TryGetValue(request.Body.orderID, out order))
+            List<Dictionary<string, object>> rows = backOffice.Query("SELECT * FROM Orders WHERE OrderID = ?", request.Body.orderID);
+            if (rows.Count > 0)
             {
                 r.Success = true;
-                r.OrderID = order.OrderID;
-                r.CustomerID = order.CustomerID;
-                r.SessionToken = sessionTokens[order.OrderID];
-                r.Order = new wsProcessorOrder
-                {
-                    OrderID = order.OrderID,
-                    CustomerID = order.CustomerID,
-                    ProductID = order.ProductID,
-                    ServiceID = order.ServiceID,
-                    PickupID = order.PickupID,
-                    Items = request.Body.includeItems ? order.Items : null,
-                    ProcessType = order.ProcessType,
-                    Filename = order.Filename,
-                    ProcessingStatus = order.ProcessingStatus,
-                    PercentComplete = order.PercentComplete,
-                    Processed = order.Processed,
-                    FileUploaded = order.FileUploaded,
-                    Accepted = order.Accepted,
-                    FinalProcess = order.FinalProcess
-                };
+                r.Order = Order(rows[0], request.Body.includeItems);
+                r.OrderID = r.Order.OrderID;
+                r.CustomerID = r.Order.CustomerID;
+                r.SessionToken = (string)rows[0]["SessionToken"];
             }
             else
             {
@@ -127,16 +103,58 @@ namespace Servers
             return new Desktop_GetOrderResponse(new Desktop_GetOrderResponseBody(r));
         }
 
+        /// <summary>
+        /// Hands out, oldest first, an order whose file is uploaded and that no processor has taken
+        /// (desktop DPS orders only to a processor that includes DPS), with its items and customer;
+        /// otherwise no order and a short wait.
+        /// </summary>
         public Processor_GetJobResponse Processor_GetJob(Processor_GetJobRequest request)
         {
-            return new Processor_GetJobResponse(new Processor_GetJobResponseBody(new wsProcessorResponse
+            Processor_GetJobRequestBody b = request.Body;
+            wsProcessorResponse r = new wsProcessorResponse { Success = true, ServerName = "127.0.0.1", ServerTime = DateTime.Now, ActiveProcessors = 1, WaitSeconds = 5 };
+            lock (backOffice)
             {
-                Success = true,
-                OrderID = 0,
-                ServerName = "127.0.0.1",
-                ServerTime = DateTime.Now,
-                WaitSeconds = 60
-            }));
+                List<Dictionary<string, object>> rows = backOffice.Query("SELECT * FROM Orders WHERE FileUploaded = 'Y' AND Processor IS NULL AND (ServiceID <> 950 OR ?) ORDER BY OrderID LIMIT 1", b.includeDps);
+                if (rows.Count > 0)
+                {
+                    r.Order = Order(rows[0], true);
+                    r.OrderID = r.Order.OrderID;
+                    r.CustomerID = r.Order.CustomerID;
+                    r.Customer = new wsProcessorCustomer { CustomerID = r.CustomerID, CustomerName = "Customer " + r.CustomerID };
+                    backOffice.Execute("UPDATE Orders SET Processor = ? WHERE OrderID = ?", b.processorName ?? "", r.OrderID);
+                }
+            }
+            return new Processor_GetJobResponse(new Processor_GetJobResponseBody(r));
+        }
+
+        private wsProcessorOrder Order(Dictionary<string, object> row, bool includeItems)
+        {
+            wsProcessorOrder order = new wsProcessorOrder
+            {
+                OrderID = (long)row["OrderID"],
+                CustomerID = (long)row["CustomerID"],
+                ProductID = (long)row["ProductID"],
+                ServiceID = (long)row["ServiceID"],
+                PickupID = (string)row["PickupID"],
+                Download = (string)row["PickupID"],
+                ProcessType = (string)row["ProcessType"],
+                Filename = (string)row["Filename"],
+                ProcessingStatus = (string)row["ProcessingStatus"],
+                PercentComplete = (long)row["PercentComplete"],
+                Processed = (string)row["Processed"],
+                FileUploaded = (string)row["FileUploaded"],
+                Accepted = (string)row["Accepted"],
+                FinalProcess = (string)row["FinalProcess"]
+            };
+            if (includeItems)
+            {
+                order.Items = new ArrayOfWsProcessorOrderItem();
+                foreach (Dictionary<string, object> item in backOffice.Query("SELECT OrderKey, ValueText FROM Order_Items WHERE OrderID = ? ORDER BY rowid", order.OrderID))
+                {
+                    order.Items.Add(new wsProcessorOrderItem { Key = (string)item["OrderKey"], Value = item["ValueText"] as string });
+                }
+            }
+            return order;
         }
 
         #endregion
@@ -256,6 +274,8 @@ namespace Servers
             {
                 Directory.CreateDirectory(folder);
                 File.WriteAllBytes(file, request.Body.file);
+                // The first file uploaded into an order's folder (<order>_R_<pickup>) is the order's file.
+                backOffice.Execute("UPDATE Orders SET Filename = ? WHERE Filename = '' AND substr('0000000' || OrderID, -7) || '_R_' || PickupID = ?", request.Body.fileName, Path.GetFileName(folder));
                 r.Success = true;
             }
             else
@@ -300,9 +320,7 @@ namespace Servers
 
         public Processor_SetFileUploadedResponse Processor_SetFileUploaded(Processor_SetFileUploadedRequest request)
         {
-            wsProcessorOrder order;
-            bool known = orders.TryGetValue(request.Body.orderID, out order);
-            if (known) order.FileUploaded = "Y";
+            bool known = backOffice.Execute("UPDATE Orders SET FileUploaded = 'Y' WHERE OrderID = ?", request.Body.orderID) > 0;
             return new Processor_SetFileUploadedResponse(new Processor_SetFileUploadedResponseBody(known));
         }
 
@@ -310,9 +328,16 @@ namespace Servers
 
         #region Status calls (return true)
 
+        /// <summary>
+        /// Records the order's processed and final flags, its status text and its percent (a
+        /// negative percent leaves the percent as it is).
+        /// </summary>
         public Processor_UpdateStatusResponse Processor_UpdateStatus(Processor_UpdateStatusRequest request)
         {
-            return new Processor_UpdateStatusResponse(new Processor_UpdateStatusResponseBody(true));
+            Processor_UpdateStatusRequestBody b = request.Body;
+            bool known = backOffice.Execute("UPDATE Orders SET Processed = ?, FinalProcess = ?, ProcessingStatus = ?, PercentComplete = CASE WHEN ? < 0 THEN PercentComplete ELSE ? END WHERE OrderID = ?",
+                b.processed, b.finalprocess, b.processingStatus, b.percentComplete, b.percentComplete, b.orderID) > 0;
+            return new Processor_UpdateStatusResponse(new Processor_UpdateStatusResponseBody(known));
         }
 
         public Processor_UpdateStatus_Mailmark_BResponse Processor_UpdateStatus_Mailmark_B(Processor_UpdateStatus_Mailmark_BRequest request)

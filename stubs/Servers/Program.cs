@@ -11,6 +11,7 @@ namespace Servers
     public static class Program
     {
         private static Website website;
+        private static Ftp ftp;
         private static readonly List<ServiceHost> hosts = new List<ServiceHost>();
 
         public static void Main(string[] args)
@@ -25,11 +26,15 @@ namespace Servers
         /// </summary>
         public static void Start(string stubsFolder)
         {
-            website = new Website(Path.Combine(stubsFolder, "website"), "http://127.0.0.1:8732/");
-            website.Start();
-
             string filesFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files");
-            Host(new BackEnd(Path.Combine(stubsFolder, "website"), filesFolder), typeof(IxleLix.IxleLixWS.WebServiceSoap), "http://127.0.0.1:8731/ws/webservice.asmx");
+
+            // The back end answers at the website's address too, where a Processor calls it.
+            BackOffice backOffice = new BackOffice(Path.Combine(filesFolder, "backoffice.db"));
+            Host(new BackEnd(Path.Combine(stubsFolder, "website"), filesFolder, backOffice), typeof(IxleLix.IxleLixWS.WebServiceSoap), "http://127.0.0.1:8731/ws/webservice.asmx", "http://127.0.0.1:8732/ws/webservice.asmx");
+            website = new Website(Path.Combine(stubsFolder, "website"), filesFolder, "http://127.0.0.1:8732/");
+            website.Start();
+            ftp = new Ftp(filesFolder, 8736);
+            ftp.Start();
 
             Host(new Emhs(Path.Combine(stubsFolder, "Servers", "emhs_account.xml")), typeof(IxleLix.MailmarkWS.IPosterUpload), "http://127.0.0.1:8733/emhs");
 
@@ -46,12 +51,13 @@ namespace Servers
             }
             hosts.Clear();
             website.Stop();
+            ftp.Stop();
         }
 
         /// <summary>
-        /// Hosts a single service object at address with basicHttpBinding (room for large uploads).
+        /// Hosts a single service object at the addresses with basicHttpBinding (room for large uploads).
         /// </summary>
-        private static void Host(object service, Type contract, string address)
+        private static void Host(object service, Type contract, params string[] addresses)
         {
             BasicHttpBinding binding = new BasicHttpBinding();
             binding.MaxReceivedMessageSize = 209715200;
@@ -62,10 +68,13 @@ namespace Servers
             binding.ReaderQuotas.MaxDepth = 64;
             binding.HostNameComparisonMode = HostNameComparisonMode.Exact;
 
-            ServiceHost host = new ServiceHost(service);
-            host.AddServiceEndpoint(contract, binding, address);
-            host.Open();
-            hosts.Add(host);
+            foreach (string address in addresses)
+            {
+                ServiceHost host = new ServiceHost(service);
+                host.AddServiceEndpoint(contract, binding, address);
+                host.Open();
+                hosts.Add(host);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the program's website (Hlp.UrlIxleLix): serves the files under stubs/website/ by URL path
 // on http://127.0.0.1:8732, a folder asked for as <folder>.zip zipped on the fly (the wholesale
-// selection files), and 404 for anything else.
+// selection files), the back end's download and upload folders under /download/ and
+// /upload_wnshgeyk/, and 404 for anything else.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -13,10 +14,13 @@ namespace Servers
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly string root;
+        private readonly string filesFolder;
 
-        public Website(string root, string prefix)
+        /// <summary>filesFolder is the back end's folder, holding download/ and upload/.</summary>
+        public Website(string root, string filesFolder, string prefix)
         {
             this.root = Path.GetFullPath(root);
+            this.filesFolder = Path.GetFullPath(filesFolder);
             listener.Prefixes.Add(prefix);
         }
 
@@ -41,9 +45,15 @@ namespace Servers
                 try
                 {
                     string path = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/');
-                    string file = Path.GetFullPath(Path.Combine(root, path));
+                    string folderRoot = root;
+                    if (path.StartsWith("download/") || path.StartsWith("upload_wnshgeyk/"))
+                    {
+                        folderRoot = filesFolder;
+                        path = path.StartsWith("download/") ? path : "upload" + path.Substring("upload_wnshgeyk".Length);
+                    }
+                    string file = Path.GetFullPath(Path.Combine(folderRoot, path));
                     string folder = file.EndsWith(".zip") ? file.Substring(0, file.Length - 4) : null;
-                    if (file.StartsWith(root) && (File.Exists(file) || Directory.Exists(folder)))
+                    if (file.StartsWith(folderRoot) && (File.Exists(file) || Directory.Exists(folder)))
                     {
                         byte[] data = File.Exists(file) ? File.ReadAllBytes(file) : Zip(folder);
                         context.Response.ContentLength64 = data.Length;

@@ -426,8 +426,11 @@ namespace IxleLix.Tests
 
         #region Helpers
 
-        /// <summary>Setup → Mailmark Setup: the Test environment at the eMHS stand-in's account.</summary>
-        internal static void EnterMailmarkSetup(Setup setup)
+        /// <summary>
+        /// Setup → Mailmark Setup: the Test environment at the eMHS stand-in's account, barcode
+        /// images drawn here or ordered online.
+        /// </summary>
+        internal static void EnterMailmarkSetup(Setup setup, bool barcodeImagesOnline = false)
         {
             Modal.Click(setup, "cmdMailmarkSetup");
             Mailmark_Setup mm = TestEnv.OpenForm<Mailmark_Setup>();
@@ -436,7 +439,7 @@ namespace IxleLix.Tests
             TestEnv.Get<TextBox>(mm, "txtEMHSTestUserName").Text = "ixlelix-emhs";
             TestEnv.Get<TextBox>(mm, "txtEMHSTestPassword").Text = "StandIn-8733";
             TestEnv.Get<TextBox>(mm, "txtEMHSTestParticipantID").Text = "9000123";
-            TestEnv.Get<CheckBox>(mm, "chkRunBarcodeImagesOnline").Checked = false;
+            TestEnv.Get<CheckBox>(mm, "chkRunBarcodeImagesOnline").Checked = barcodeImagesOnline;
             Modal.Click(mm, "cmdOK");
         }
 
@@ -444,7 +447,7 @@ namespace IxleLix.Tests
         /// The start's initialisation, the eMHS stand-in entered in Setup → Mailmark Setup, and a
         /// job ready to upload (status 29 with its item data file) in the chain.
         /// </summary>
-        private static string Ready(bool job = true)
+        internal static string Ready(bool job = true, bool barcodeImagesOnline = false)
         {
             TestEnv.InitLikeStartForm();
             Modal.Reset();
@@ -452,7 +455,7 @@ namespace IxleLix.Tests
             start.Show();
             Modal.Click(start, "cmdSetup");
             Setup setup = TestEnv.OpenForm<Setup>();
-            EnterMailmarkSetup(setup);
+            EnterMailmarkSetup(setup, barcodeImagesOnline);
             Modal.Click(setup, "cmdCancel");
             start.Close();
 
@@ -466,9 +469,10 @@ namespace IxleLix.Tests
 
         /// <summary>
         /// A new job made with Mailmark_Job as the program's "new job" does (next job number), on
-        /// the test addresses, without images: status 29 and its item data file.
+        /// the test addresses, without images or with images and labels: status 29 and its item
+        /// data file.
         /// </summary>
-        internal static string NewBarcodeJob()
+        internal static string NewBarcodeJob(bool images = false)
         {
             long next = Hlp.Jobs.GetItemValueLong("AAA", "NextValues", "NextJobID");
             if (next == 0) next = 1;
@@ -480,9 +484,11 @@ namespace IxleLix.Tests
             TestEnv.Get<TextBox>(job, "txtFileName").Text = SortedAddresses();
             TestEnv.Get<TextBox>(job, "txtJobReference").Text = "EM " + jobID;
             TestEnv.Get<TextBox>(job, "txtItemWeight").Text = "20";
-            TestEnv.Get<CheckBox>(job, "chkProduceBarcodeImages").Checked = false;
-            TestEnv.Get<CheckBox>(job, "chkProduceLabels").Checked = false;
+            TestEnv.Get<CheckBox>(job, "chkProduceBarcodeImages").Checked = images;
+            TestEnv.Get<CheckBox>(job, "chkProduceLabels").Checked = images;
             Modal.Click(job, "cmdProcess");
+            // Images ordered online come when the order reaches 90%.
+            TestEnv.WaitFor(() => Hlp.Jobs.GetItemValue("Mailmark", jobID, "mmk_job_status_code") == "29", 120);
             Modal.Click(job, "cmdClose");
             Assert.True(Hlp.Jobs.GetItemValue("Mailmark", jobID, "mmk_job_status_code") == "29", string.Join(" | ", TestEnv.Messages));
             return jobID;

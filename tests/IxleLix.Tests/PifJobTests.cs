@@ -105,9 +105,9 @@ namespace IxleLix.Tests
         {
             MailsortJobTests.Start();
             Modal.Reset();
-            Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", "");
             StartForm start = new StartForm();
             start.Show();
+            Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", "");
             Modal.Click(start, "cmdSetup");
             Setup setup = TestEnv.OpenForm<Setup>();
             Modal.Click(setup, "cmdOpenPIF_Import");

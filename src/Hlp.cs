@@ -39,6 +39,7 @@ namespace IxleLix
         public static string UrlIxleLix = "https://www.sortingservice.example";
         public static string FolderIxleLix = "IxleLix";
         public static string UrlUploadFtp = "ftp://ftp.upload-host.example";
+        public static string FolderHosts = @"c:\Hosts";
 
         public static StartForm Startform = null;
 
@@ -1108,10 +1109,10 @@ namespace IxleLix
                     destinationfile = destinationfile.Replace("/", @"\");
                     destinationfile = destinationfile.Replace(@"c:\hosts\", "");
                     destinationfile = destinationfile.Replace(@"\\192.168.2.80\hosts\", "");
-                    // Try copying to a folder on C: first:
-                    if (Hlp.FolderExists(@"c:\hosts"))
+                    // Try copying to the hosts folder on this machine first:
+                    if (Hlp.FolderExists(FolderHosts))
                     {
-                        status = Hlp.CopyFile(filename, @"c:\hosts\" + destinationfile);
+                        status = Hlp.CopyFile(filename, FolderHosts + @"\" + destinationfile);
                     }
                     // If we could not copy result file then try our remote folder:
                     if (!status && Hlp.FolderExists(@"\\192.168.2.80\hosts"))
@@ -1138,7 +1139,7 @@ namespace IxleLix
                 {
                     string foldername1 = "";
                     string foldername2remote = @"\\192.168.2.80\Hosts\IxleLix\download";
-                    string foldername2local = @"c:\Hosts\IxleLix\download";
+                    string foldername2local = FolderHosts + @"\IxleLix\download";
                     if (Hlp.FolderExists(foldername2remote))
                     {
                         foldername1 = foldername2remote + "\\" + destinationfolder;

@@ -847,8 +847,8 @@ namespace IxleLix
                                 {
                                     Hlp.PifIndex.CleanExcessMatches();
                                 }
+                                lblPifMatchesCount.Text = Hlp.PifIndex.MatchesCount.ToString();
                             }
-                            lblPifMatchesCount.Text = Hlp.PifIndex.MatchesCount.ToString();
                         }
 
                         double seconds = Hlp.GetSecondsBetweenTimes(startTime, DateTime.Now);

@@ -13,6 +13,7 @@ namespace IxleLix
         {
             Hlp.UrlIxleLix = Properties.Settings.Default.UrlIxleLix;
             Hlp.UrlUploadFtp = Properties.Settings.Default.UrlUploadFtp;
+            Hlp.FolderHosts = Properties.Settings.Default.FolderHosts;
             // Under Mono a web-service call made on the forms' thread can wait for ever on the forms'
             // synchronisation context, which the program does not use.
             WindowsFormsSynchronizationContext.AutoInstall = false;

@@ -163,7 +163,7 @@ namespace IxleLix
                     if (recordString.Length > 0)
                     {
                         // get rid of BOM
-                        recordString = recordString.Replace("", "");
+                        recordString = recordString.Replace("\uFEFF", "");
 
                         processBarcodeRecord record = new processBarcodeRecord();
 
@@ -494,7 +494,7 @@ namespace IxleLix
                             {
                                 if (samples)
                                 {
-                                    barcodeBitmap.Save(folderto + "\\" + record.Filename + "_sample.png", System.Drawing.Imaging.ImageFormat.Png);
+                                    using (Stream stream = File.Create(folderto + "\\" + record.Filename + "_sample.png")) { barcodeBitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png); }
                                 }
                                 else
                                 {
@@ -504,7 +504,7 @@ namespace IxleLix
                                     {
                                         fileto = string.Format("{0}\\{1} ({2}).png", folderto, record.Filename, linecount);
                                     }
-                                    barcodeBitmap.Save(fileto, System.Drawing.Imaging.ImageFormat.Png);
+                                    using (Stream stream = File.Create(fileto)) { barcodeBitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png); }
                                 }
                             }
                         }

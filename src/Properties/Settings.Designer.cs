@@ -30,5 +30,14 @@ namespace IxleLix.Properties {
                 return ((string)(this["UrlUploadFtp"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("/tmp/IxleLix.Hosts")]
+        public string FolderHosts {
+            get {
+                return ((string)(this["FolderHosts"]));
+            }
+        }
     }
 }

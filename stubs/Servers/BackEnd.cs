@@ -16,6 +16,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.ServiceModel;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
@@ -105,8 +106,8 @@ namespace Servers
 
         /// <summary>
         /// Hands out, oldest first, an order whose file is uploaded and that no processor has taken
-        /// (desktop DPS orders only to a processor that includes DPS), with its items and customer;
-        /// otherwise no order and a short wait.
+        /// (desktop DPS orders only to a processor that includes DPS), with its items and its
+        /// customer from Customers; otherwise no order and a short wait.
         /// </summary>
         public Processor_GetJobResponse Processor_GetJob(Processor_GetJobRequest request)
         {
@@ -120,7 +121,13 @@ namespace Servers
                     r.Order = Order(rows[0], true);
                     r.OrderID = r.Order.OrderID;
                     r.CustomerID = r.Order.CustomerID;
-                    r.Customer = new wsProcessorCustomer { CustomerID = r.CustomerID, CustomerName = "Customer " + r.CustomerID };
+                    List<Dictionary<string, object>> customers = backOffice.Query("SELECT * FROM Customers WHERE CustomerID = ?", r.CustomerID);
+                    r.Customer = new wsProcessorCustomer { CustomerID = r.CustomerID };
+                    if (customers.Count > 0)
+                    {
+                        r.Customer.CustomerName = customers[0]["CustomerName"] as string;
+                        r.Customer.Email = customers[0]["Email"] as string;
+                    }
                     backOffice.Execute("UPDATE Orders SET Processor = ? WHERE OrderID = ?", b.processorName ?? "", r.OrderID);
                 }
             }
@@ -274,8 +281,10 @@ namespace Servers
             {
                 Directory.CreateDirectory(folder);
                 File.WriteAllBytes(file, request.Body.file);
-                // The first file uploaded into an order's folder (<order>_R_<pickup>) is the order's file.
-                backOffice.Execute("UPDATE Orders SET Filename = ? WHERE Filename = '' AND substr('0000000' || OrderID, -7) || '_R_' || PickupID = ?", request.Body.fileName, Path.GetFileName(folder));
+                // The first file uploaded for an order, into its folder <order>_R_<pickup> or into
+                // the upload folder as <order>_..., is the order's file.
+                Match order = folder == Path.Combine(root, "upload") ? Regex.Match(request.Body.fileName, @"^(\d{7})_") : Regex.Match(Path.GetFileName(folder), @"^(\d{7})_R_");
+                if (order.Success) backOffice.Execute("UPDATE Orders SET Filename = ? WHERE Filename = '' AND OrderID = ?", request.Body.fileName, long.Parse(order.Groups[1].Value));
                 r.Success = true;
             }
             else
@@ -329,14 +338,15 @@ namespace Servers
         #region Status calls (return true)
 
         /// <summary>
-        /// Records the order's processed and final flags, its status text and its percent (a
-        /// negative percent leaves the percent as it is).
+        /// Records the order's processed and final flags, its status text and its percent; a
+        /// negative percent is the final status (100) once final is Y, and otherwise leaves the
+        /// percent as it is.
         /// </summary>
         public Processor_UpdateStatusResponse Processor_UpdateStatus(Processor_UpdateStatusRequest request)
         {
             Processor_UpdateStatusRequestBody b = request.Body;
-            bool known = backOffice.Execute("UPDATE Orders SET Processed = ?, FinalProcess = ?, ProcessingStatus = ?, PercentComplete = CASE WHEN ? < 0 THEN PercentComplete ELSE ? END WHERE OrderID = ?",
-                b.processed, b.finalprocess, b.processingStatus, b.percentComplete, b.percentComplete, b.orderID) > 0;
+            bool known = backOffice.Execute("UPDATE Orders SET Processed = ?, FinalProcess = ?, ProcessingStatus = ?, PercentComplete = CASE WHEN ? >= 0 THEN ? WHEN ? = 'Y' THEN 100 ELSE PercentComplete END WHERE OrderID = ?",
+                b.processed, b.finalprocess, b.processingStatus, b.percentComplete, b.percentComplete, b.finalprocess, b.orderID) > 0;
             return new Processor_UpdateStatusResponse(new Processor_UpdateStatusResponseBody(known));
         }
 
@@ -355,9 +365,13 @@ namespace Servers
             return new Processor_UpdateStatus_ImportManifestFileResponse(new Processor_UpdateStatus_ImportManifestFileResponseBody(true));
         }
 
+        /// <summary>Records the figures of a sort's first stage on the order.</summary>
         public Processor_UpdateStatus_PreprocessCompleteResponse Processor_UpdateStatus_PreprocessComplete(Processor_UpdateStatus_PreprocessCompleteRequest request)
         {
-            return new Processor_UpdateStatus_PreprocessCompleteResponse(new Processor_UpdateStatus_PreprocessCompleteResponseBody(true));
+            Processor_UpdateStatus_PreprocessCompleteRequestBody b = request.Body;
+            bool known = backOffice.Execute("UPDATE Orders SET ItemCount = ?, UnmatchedItems = ?, StraightLineTotal = ?, PostcodeLevel = ?, DpsLevel = ?, SelectionCount = ? WHERE OrderID = ?",
+                b.itemCount, b.unmatchedItems, b.straightLineTotal, b.postcode_level, b.dps_level, b.selection_count, b.orderID) > 0;
+            return new Processor_UpdateStatus_PreprocessCompleteResponse(new Processor_UpdateStatus_PreprocessCompleteResponseBody(known));
         }
 
         public Processor_Calculate_FeeResponse Processor_Calculate_Fee(Processor_Calculate_FeeRequest request)

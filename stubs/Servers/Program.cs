@@ -12,6 +12,7 @@ namespace Servers
     {
         private static Website website;
         private static Ftp ftp;
+        private static SqlServer sqlServer;
         private static readonly List<ServiceHost> hosts = new List<ServiceHost>();
 
         public static void Main(string[] args)
@@ -26,15 +27,19 @@ namespace Servers
         /// </summary>
         public static void Start(string stubsFolder)
         {
-            string filesFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files");
+            // The back end's folder is the site folder on the host (FolderHosts\IxleLix), where
+            // a Processor on the host copies its results too.
+            string filesFolder = Path.Combine(IxleLix.Properties.Settings.Default.FolderHosts, IxleLix.Hlp.FolderIxleLix);
 
             // The back end answers at the website's address too, where a Processor calls it.
-            BackOffice backOffice = new BackOffice(Path.Combine(filesFolder, "backoffice.db"));
+            BackOffice backOffice = new BackOffice(Path.Combine(filesFolder, "backoffice.db"), Path.Combine(stubsFolder, "Servers", "backoffice.xml"));
             Host(new BackEnd(Path.Combine(stubsFolder, "website"), filesFolder, backOffice), typeof(IxleLix.IxleLixWS.WebServiceSoap), "http://127.0.0.1:8731/ws/webservice.asmx", "http://127.0.0.1:8732/ws/webservice.asmx");
             website = new Website(Path.Combine(stubsFolder, "website"), filesFolder, "http://127.0.0.1:8732/");
             website.Start();
             ftp = new Ftp(filesFolder, 8736);
             ftp.Start();
+            sqlServer = new SqlServer(backOffice, 8735);
+            sqlServer.Start();
 
             Host(new Emhs(Path.Combine(stubsFolder, "Servers", "emhs_account.xml")), typeof(IxleLix.MailmarkWS.IPosterUpload), "http://127.0.0.1:8733/emhs");
 
@@ -52,6 +57,7 @@ namespace Servers
             hosts.Clear();
             website.Stop();
             ftp.Stop();
+            sqlServer.Stop();
         }
 
         /// <summary>

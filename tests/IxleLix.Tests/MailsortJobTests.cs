@@ -238,13 +238,14 @@ namespace IxleLix.Tests
         }
 
         /// <summary>
-        /// Program.Main's setting of the website and FTP addresses, then StartForm_Load's initialisation.
+        /// Program.Main's setting of the website and FTP addresses and the hosts folder, then StartForm_Load's initialisation.
         /// </summary>
         internal static void Start()
         {
             object settings = typeof(Hlp).Assembly.GetType("IxleLix.Properties.Settings").GetProperty("Default").GetValue(null);
             Hlp.UrlIxleLix = (string)settings.GetType().GetProperty("UrlIxleLix").GetValue(settings);
             Hlp.UrlUploadFtp = (string)settings.GetType().GetProperty("UrlUploadFtp").GetValue(settings);
+            Hlp.FolderHosts = (string)settings.GetType().GetProperty("FolderHosts").GetValue(settings);
             TestEnv.InitLikeStartForm();
         }
 

@@ -16,6 +16,7 @@ namespace IxleLix.Tests
     public class ProcessorJobTests
     {
         public const string WebsiteUrl = "http://127.0.0.1:8732";
+        public const string ConnectionString = "Data Source=127.0.0.1,8735;Initial Catalog=IxleLix;User ID=ixlelix;Password=StandIn-8735";
 
         /// <summary>
         /// A DPS job with "Run DPS online" ticked: order 950 waits for a Processor, which matches it
@@ -97,12 +98,15 @@ namespace IxleLix.Tests
 
         /// <summary>
         /// Setup's Processor button as a user with a Processor licence has it (AllowProcessor set as
-        /// the sign-in would), the Processor pointed at the website stand-in and taking DPS orders.
+        /// the sign-in would), on the SQL Server stand-in, the Processor pointed at the website
+        /// stand-in and taking DPS orders.
         /// </summary>
         internal static Processor StartProcessor()
         {
             StartForm start = new StartForm();
             start.Show();
+            // The back office's database, as its user enters it.
+            Hlp.Parameters.SetItemValue("Processor", "Schedule", "ConnectionString_MSO", ConnectionString);
             Hlp.MsoWS.AllowProcessor = true;
             Modal.Click(start, "cmdSetup");
             Setup setup = TestEnv.OpenForm<Setup>();

@@ -59,6 +59,10 @@ namespace IxleLix.Tests
                 // The sign-in is refused by the back-end service, not lost to a network error.
                 Assert.Equal("Error: Login details not recognised...", Hlp.MsoWS.Login("ixle.user", "secret pw").Message);
                 Assert.False(Hlp.MsoWS.LoggedIn);
+
+                // No login left behind for the other tests' Setup to try.
+                Hlp.Parameters.SetItemValue(Hlp.MsoWS.AppGroup, Hlp.MsoWS.AppName, Encrypter.Encrypt("UserName"), "");
+                Hlp.Parameters.Save(true);
             });
         }
     }

@@ -810,7 +810,7 @@ namespace IxleLix
             // database.
             if (rowData == "")
             {
-                rowData = GeneralDB.Processor_Order_Item_Get(Convert.ToInt64(JobID), "top_row_data");
+                rowData = GeneralDB.Processor_Order_Item_Get(Convert.ToInt64(JobID), "mmk_top_row_data");
             }
 
             try
@@ -1090,6 +1090,7 @@ namespace IxleLix
                     string productStringZonal = Job.GetItemValue("mmk_product_zonal");
                     Item productZonal = Hlp.Mailmark.ProductsNetworkAccess.GetItemFromId(productStringZonal);
                     this.Write_ManifestFileXML(containerFolder + "\\ukmail_manifest_zonal.xml", Job, productZonal, ContainersZonal, "Z");
+                    rtn = true;
                 }
 
             }

@@ -13,6 +13,7 @@ using System.Security.Cryptography;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace IxleLix
@@ -1105,10 +1106,10 @@ namespace IxleLix
             {
                 if (File.Exists(filename))
                 {
-                    destinationfile = destinationfile.ToLower();
                     destinationfile = destinationfile.Replace("/", @"\");
-                    destinationfile = destinationfile.Replace(@"c:\hosts\", "");
-                    destinationfile = destinationfile.Replace(@"\\192.168.2.80\hosts\", "");
+                    // The host prefixes are dropped whatever their case; the rest keeps its case, as
+                    // the website's folders have it.
+                    destinationfile = Regex.Replace(destinationfile, @"c:\\hosts\\|\\\\192\.168\.2\.80\\hosts\\", "", RegexOptions.IgnoreCase);
                     // Try copying to the hosts folder on this machine first:
                     if (Hlp.FolderExists(FolderHosts))
                     {

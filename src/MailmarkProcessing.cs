@@ -250,11 +250,11 @@ namespace IxleLix
                 Hlp.ProgressMessageWebsite = "Generating Mailmark Address File";
                 Hlp.SetProgressMessage(Hlp.ProgressMessageWebsite);
 
-                var done1 = MailmarkRecords.ExportItemDataCsv(resultFolderName + string.Format(@"\{0}_Item_Data.csv", JobID));
+                var done1 = MailmarkRecords.ExportItemDataCsv(resultFolderName + string.Format(@"\{0}_item_data.csv", JobID));
                 if (done1.Success)
                 {
                     MailmarkRecords.BarcodeFileType = Job.GetItemValue("barcode_file_type", "gif");
-                    var done = MailmarkRecords.ExportBarcodeDataCsv(resultFolderName + string.Format(@"\{0}_Addresses_Mailmark.csv", JobID), resultFolderName + @"\Barcodes", produceBarcodeImages);
+                    var done = MailmarkRecords.ExportBarcodeDataCsv(resultFolderName + string.Format(@"\{0}_addresses_mailmark.csv", JobID), resultFolderName + @"\Barcodes", produceBarcodeImages);
                     if (done.Success)
                     {
                         Hlp.ProgressPercentWebsite = 6;
@@ -306,11 +306,11 @@ namespace IxleLix
                 progressPercent = 3;
                 progressMessage = "GeneratingMailmark Address File";
 
-                var done1 = MailmarkRecords.ExportItemDataCsv(resultFolderName + string.Format(@"\{0}_Item_Data.csv", JobID));
+                var done1 = MailmarkRecords.ExportItemDataCsv(resultFolderName + string.Format(@"\{0}_item_data.csv", JobID));
                 if (done1.Success)
                 {
                     MailmarkRecords.BarcodeFileType = Job.GetItemValue("barcode_file_type", "gif");
-                    var done = MailmarkRecords.ExportBarcodeDataCsv(resultFolderName + string.Format(@"\{0}_Addresses_Mailmark.csv", JobID), resultFolderName + @"\Barcodes", produceBarcodeImages, ref progressPercent, ref progressMessage);
+                    var done = MailmarkRecords.ExportBarcodeDataCsv(resultFolderName + string.Format(@"\{0}_addresses_mailmark.csv", JobID), resultFolderName + @"\Barcodes", produceBarcodeImages, ref progressPercent, ref progressMessage);
                     if (done.Success)
                     {
                         progressPercent = 6;
@@ -969,7 +969,7 @@ namespace IxleLix
             // JobID to be numeric.
             if (top_row_data == "")
             {
-                top_row_data = GeneralDB.Processor_Order_Item_Get(Convert.ToInt64(JobID), "top_row_data");
+                top_row_data = GeneralDB.Processor_Order_Item_Get(Convert.ToInt64(JobID), "mmk_top_row_data");
             }
 
             try

@@ -2974,15 +2974,15 @@ namespace IxleLix
                         }
                         if (BarcodeFileType == "jpg")
                         {
-                            barcodeImage.Save(foldername + "\\mailmark_" + item.ItemID.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                            using (System.IO.Stream stream = System.IO.File.Create(foldername + "\\mailmark_" + item.ItemID.ToString() + ".jpg")) { barcodeImage.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg); }
                         }
                         else if (BarcodeFileType == "png")
                         {
-                            barcodeImage.Save(foldername + "\\mailmark_" + item.ItemID.ToString() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                            using (System.IO.Stream stream = System.IO.File.Create(foldername + "\\mailmark_" + item.ItemID.ToString() + ".png")) { barcodeImage.Save(stream, System.Drawing.Imaging.ImageFormat.Png); }
                         }
                         else
                         {
-                            barcodeImage.Save(foldername + "\\mailmark_" + item.ItemID.ToString() + ".gif", System.Drawing.Imaging.ImageFormat.Gif);
+                            using (System.IO.Stream stream = System.IO.File.Create(foldername + "\\mailmark_" + item.ItemID.ToString() + ".gif")) { barcodeImage.Save(stream, System.Drawing.Imaging.ImageFormat.Gif); }
                         }
                     }
                 }

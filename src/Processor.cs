@@ -1405,6 +1405,7 @@ namespace IxleLix
                 Dsa_UKMail dsa = new Dsa_UKMail(Convert.ToInt64(order.Items.GetValueFromId("ukmail_service_code", "0")));
 
                 dsa.JobID = order.OrderID.ToString("0000000");
+                dsa.WebsiteUrl = cboWebsiteUrl.Text;
                 dsa.Order = order;
                 dsa.Customer = customer;
 

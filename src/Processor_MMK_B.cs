@@ -140,9 +140,8 @@ namespace IxleLix
                 progressPercent = 1;
                 progressMessage = "Mailmark processing initiated";
 
-                resultFilesFolder += "\\" + mmk.JobID;
-                // local path:
-                resultFilesFolder = String.Format(@"C:\Data\Mailsort\Processor\{0}", mmk.JobID);
+                // The Processor's results folder, as the Processor form has it.
+                resultFilesFolder = Hlp.Parameters.GetItemValue("Processor", "Processor", "ResultsFolder", Hlp.ResultFilesFolder + "\\Processor") + "\\" + mmk.JobID;
                 mmk.ResultFilesFolder = resultFilesFolder;
 
                 mailsortFolder = resultFilesFolder + "\\mailmark";
@@ -245,7 +244,8 @@ namespace IxleLix
 
             Hlp.CreateFolder(resultFilesFolder);
 
-            String WebsiteMSODownloadURL = "http://downloads.example/download/";
+            // The Processor's website address.
+            String WebsiteMSODownloadURL = Hlp.MsoWS.WebsiteUrl + "/download/";
             string DownloadFilesFolder = WebsiteMSODownloadURL;
             // Order 42 with Download "abc" gives ".../download/0000042_M_abc/".
             DownloadFilesFolder += String.Format("{0}_M_{1}/", order.OrderID.ToString("0000000"), order.Download);

@@ -281,9 +281,9 @@ namespace Servers
             {
                 Directory.CreateDirectory(folder);
                 File.WriteAllBytes(file, request.Body.file);
-                // The first file uploaded for an order, into its folder <order>_R_<pickup> or into
-                // the upload folder as <order>_..., is the order's file.
-                Match order = folder == Path.Combine(root, "upload") ? Regex.Match(request.Body.fileName, @"^(\d{7})_") : Regex.Match(Path.GetFileName(folder), @"^(\d{7})_R_");
+                // The first file uploaded for an order, into one of its folders <order>_R_<pickup>
+                // or <order>_M_<pickup> or into the upload folder as <order>_..., is the order's file.
+                Match order = folder == Path.Combine(root, "upload") ? Regex.Match(request.Body.fileName, @"^(\d{7})_") : Regex.Match(Path.GetFileName(folder), @"^(\d{7})_[RM]_");
                 if (order.Success) backOffice.Execute("UPDATE Orders SET Filename = ? WHERE Filename = '' AND OrderID = ?", request.Body.fileName, long.Parse(order.Groups[1].Value));
                 r.Success = true;
             }
@@ -329,7 +329,8 @@ namespace Servers
 
         public Processor_SetFileUploadedResponse Processor_SetFileUploaded(Processor_SetFileUploadedRequest request)
         {
-            bool known = backOffice.Execute("UPDATE Orders SET FileUploaded = 'Y' WHERE OrderID = ?", request.Body.orderID) > 0;
+            // A file marked uploaded is a new job for a Processor, also for an order's next stage.
+            bool known = backOffice.Execute("UPDATE Orders SET FileUploaded = 'Y', Processor = NULL WHERE OrderID = ?", request.Body.orderID) > 0;
             return new Processor_SetFileUploadedResponse(new Processor_SetFileUploadedResponseBody(known));
         }
 
@@ -350,9 +351,12 @@ namespace Servers
             return new Processor_UpdateStatusResponse(new Processor_UpdateStatusResponseBody(known));
         }
 
+        /// <summary>Records a Mailmark barcoding stage's percent and status text on the order.</summary>
         public Processor_UpdateStatus_Mailmark_BResponse Processor_UpdateStatus_Mailmark_B(Processor_UpdateStatus_Mailmark_BRequest request)
         {
-            return new Processor_UpdateStatus_Mailmark_BResponse(new Processor_UpdateStatus_Mailmark_BResponseBody(true));
+            Processor_UpdateStatus_Mailmark_BRequestBody b = request.Body;
+            bool known = backOffice.Execute("UPDATE Orders SET PercentComplete = ?, ProcessingStatus = ? WHERE OrderID = ?", b.percentComplete, b.processingStatus, b.orderID) > 0;
+            return new Processor_UpdateStatus_Mailmark_BResponse(new Processor_UpdateStatus_Mailmark_BResponseBody(known));
         }
 
         public Processor_UpdateStatus_Mailmark_JResponse Processor_UpdateStatus_Mailmark_J(Processor_UpdateStatus_Mailmark_JRequest request)

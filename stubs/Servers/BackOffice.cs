@@ -33,6 +33,7 @@ namespace Servers
             Execute("CREATE TABLE CustomerParameters (CustomerID INTEGER, ParameterGroup TEXT, ParameterName TEXT, ParameterValue TEXT)");
             Execute("CREATE TABLE SystemParameters (ID TEXT PRIMARY KEY, ParameterText TEXT)");
             Execute("CREATE TABLE Products (ProductID INTEGER PRIMARY KEY, Name TEXT, MinimumPrice REAL, Price REAL, Unit REAL)");
+            Execute("CREATE TABLE Dsa_UKMail_Services (ServiceCode INTEGER PRIMARY KEY, Machineable TEXT)");
             Execute("CREATE TABLE Schedule (ScheduleID INTEGER PRIMARY KEY, RunCommand TEXT, IntervalText TEXT, Interval SMALLINT, NextRun DATETIME, LastRun DATETIME, Status TEXT)");
             foreach (XElement row in XDocument.Load(dataFile).Root.Elements())
             {

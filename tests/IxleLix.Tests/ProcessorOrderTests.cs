@@ -118,32 +118,70 @@ namespace IxleLix.Tests
 
         /// <summary>
         /// Places an order of the customer of backoffice.xml as the website does, its file zipped
-        /// (none when file is null), and runs a Processor until it has taken the order.
+        /// into the upload folder as &lt;order&gt;_&lt;pickup&gt;.zip (none when file is null), and
+        /// runs a Processor until it has taken the order.
         /// </summary>
         internal static long Run(long service, string processType, string file, params string[] items)
         {
-            long orderID;
+            string pickup;
+            long orderID = Place(service, processType, out pickup, items);
+            Upload(orderID, file, orderID.ToString("0000000") + "_" + pickup + ".zip", null);
+            Process(orderID);
+            return orderID;
+        }
+
+        /// <summary>Places an order as the website does: its service, process type and items.</summary>
+        internal static long Place(long service, string processType, out string pickup, params string[] items)
+        {
             using (WebServiceSoapClient svc = new WebServiceSoapClient())
             {
                 wsProcessorOrder o = new wsProcessorOrder { CustomerID = 1, ProductID = service, ServiceID = service, ProcessType = processType, FileUploaded = "N", Items = new ArrayOfWsProcessorOrderItem() };
                 foreach (string[] item in items.Select(i => i.Split(new[] { '=' }, 2)))
                     o.Items.Add(new wsProcessorOrderItem { Key = item[0], Value = item[1] });
-                orderID = svc.Desktop_NewJob("website", o).OrderID;
-                string name = orderID.ToString("0000000") + "_" + svc.Desktop_GetOrder("website", orderID, false).Order.PickupID + ".zip";
+                long orderID = svc.Desktop_NewJob("website", o).OrderID;
+                pickup = svc.Desktop_GetOrder("website", orderID, false).Order.PickupID;
+                return orderID;
+            }
+        }
+
+        /// <summary>
+        /// Uploads file zipped as name into folder under the back end's download path (the upload
+        /// folder when null), when there is a file, and marks the order's file uploaded.
+        /// </summary>
+        internal static void Upload(long orderID, string file, string name, string folder)
+        {
+            using (WebServiceSoapClient svc = new WebServiceSoapClient())
+            {
                 if (file != null)
                 {
                     string zip = Path.Combine(Hlp.WorkFilesFolder, name);
                     Hlp.DeleteFile(zip);
                     Hlp.ZipAddToZipFile(zip, file, Path.GetFileName(file));
-                    svc.Processor_UploadFile("website", File.ReadAllBytes(zip), name, svc.GetUploadPath("website"));
+                    svc.Processor_UploadFile("website", File.ReadAllBytes(zip), name, folder == null ? svc.GetUploadPath("website") : svc.GetDownloadPath("website") + "\\" + folder);
                 }
                 svc.Processor_SetFileUploaded("website", orderID);
             }
+        }
+
+        /// <summary>
+        /// The website's next stage of an order: its process type and items changed in the back
+        /// office's database, and its file marked uploaded again.
+        /// </summary>
+        internal static void NextStage(long orderID, string processType, params string[] items)
+        {
+            GeneralDB.DUpdate("ProcessType", "Orders", "[OrderID] = " + orderID, "'" + processType + "'");
+            foreach (string[] item in items.Select(i => i.Split(new[] { '=' }, 2)))
+                GeneralDB.Processor_Order_Item_Save(orderID, item[0], item[1]);
+            Upload(orderID, null, null, null);
+        }
+
+        /// <summary>Runs a Processor until it has taken the order.</summary>
+        internal static void Process(long orderID)
+        {
             Processor processor = ProcessorJobTests.StartProcessor();
             // The Processor runs an order within the poll that takes it.
             try { TestEnv.WaitFor(() => GeneralDB.DLookup("Processor", "Orders", "[OrderID] = " + orderID) != "", 120); }
             finally { processor.Close(); }
-            return orderID;
         }
     }
 }

@@ -742,6 +742,7 @@ namespace IxleLix
             {
                 using (WebServiceSoapClient svc = this.getClient())
                 {
+                    result = svc.WriteProductObject("<product-service-key>");
                 }
             }
             catch (Exception ex)

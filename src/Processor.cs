@@ -603,6 +603,8 @@ namespace IxleLix
                 playSound(@"c:\Windows\Media\tada.wav");
 
                 Hlp.SetProgressMessage("Generating Invoice: " + invoice.InvoiceID.ToString());
+                // The results folder may not have been made yet by any job.
+                Hlp.CreateFolder(resultFilesFolder);
                 string outputFilename = resultFilesFolder + "\\" + invoice.PdfOutputFile;
                 // Any PDF left from an earlier attempt is removed first, so the uploads send the
                 // file generated now.

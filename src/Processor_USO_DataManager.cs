@@ -21,7 +21,6 @@ namespace IxleLix
         {
             Size = new Size(Hlp.FormWidth2, Hlp.FormHeight2);
             lblRecordCount.Text = "";
-            enableImport(false);
         }
 
         private void cmdOpenFileDialog_Click(object sender, EventArgs e)

@@ -3239,4 +3239,72 @@ namespace IxleLix.IxleLixWS {
             this.GetRoyalMailItemPriceResult = GetRoyalMailItemPriceResult;
         }
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class WriteProductObjectRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="WriteProductObject", Namespace="http://www.ixlelix.com/", Order=0)]
+        public IxleLix.IxleLixWS.WriteProductObjectRequestBody Body;
+        
+        public WriteProductObjectRequest() {
+        }
+        
+        public WriteProductObjectRequest(IxleLix.IxleLixWS.WriteProductObjectRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.ixlelix.com/")]
+    public partial class WriteProductObjectRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string token;
+        
+        public WriteProductObjectRequestBody() {
+        }
+        
+        public WriteProductObjectRequestBody(string token) {
+            this.token = token;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class WriteProductObjectResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="WriteProductObjectResponse", Namespace="http://www.ixlelix.com/", Order=0)]
+        public IxleLix.IxleLixWS.WriteProductObjectResponseBody Body;
+        
+        public WriteProductObjectResponse() {
+        }
+        
+        public WriteProductObjectResponse(IxleLix.IxleLixWS.WriteProductObjectResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.ixlelix.com/")]
+    public partial class WriteProductObjectResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public bool WriteProductObjectResult;
+        
+        public WriteProductObjectResponseBody() {
+        }
+        
+        public WriteProductObjectResponseBody(bool WriteProductObjectResult) {
+            this.WriteProductObjectResult = WriteProductObjectResult;
+        }
+    }
 }

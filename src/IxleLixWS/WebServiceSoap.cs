@@ -185,5 +185,11 @@ namespace IxleLix.IxleLixWS {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://www.ixlelix.com/GetRoyalMailItemPrice", ReplyAction="*")]
         System.Threading.Tasks.Task<GetRoyalMailItemPriceResponse> GetRoyalMailItemPriceAsync(GetRoyalMailItemPriceRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.ixlelix.com/WriteProductObject", ReplyAction="*")]
+        WriteProductObjectResponse WriteProductObject(WriteProductObjectRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.ixlelix.com/WriteProductObject", ReplyAction="*")]
+        System.Threading.Tasks.Task<WriteProductObjectResponse> WriteProductObjectAsync(WriteProductObjectRequest request);
     }
 }

@@ -895,5 +895,30 @@ namespace IxleLix.IxleLixWS {
             inValue.Body.volume = volume;
             return ((IxleLix.IxleLixWS.WebServiceSoap)(this)).GetRoyalMailItemPriceAsync(inValue);
         }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        IxleLix.IxleLixWS.WriteProductObjectResponse IxleLix.IxleLixWS.WebServiceSoap.WriteProductObject(IxleLix.IxleLixWS.WriteProductObjectRequest request) {
+            return base.Channel.WriteProductObject(request);
+        }
+        
+        public bool WriteProductObject(string token) {
+            IxleLix.IxleLixWS.WriteProductObjectRequest inValue = new IxleLix.IxleLixWS.WriteProductObjectRequest();
+            inValue.Body = new IxleLix.IxleLixWS.WriteProductObjectRequestBody();
+            inValue.Body.token = token;
+            IxleLix.IxleLixWS.WriteProductObjectResponse retVal = ((IxleLix.IxleLixWS.WebServiceSoap)(this)).WriteProductObject(inValue);
+            return retVal.Body.WriteProductObjectResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<IxleLix.IxleLixWS.WriteProductObjectResponse> IxleLix.IxleLixWS.WebServiceSoap.WriteProductObjectAsync(IxleLix.IxleLixWS.WriteProductObjectRequest request) {
+            return base.Channel.WriteProductObjectAsync(request);
+        }
+        
+        public System.Threading.Tasks.Task<IxleLix.IxleLixWS.WriteProductObjectResponse> WriteProductObjectAsync(string token) {
+            IxleLix.IxleLixWS.WriteProductObjectRequest inValue = new IxleLix.IxleLixWS.WriteProductObjectRequest();
+            inValue.Body = new IxleLix.IxleLixWS.WriteProductObjectRequestBody();
+            inValue.Body.token = token;
+            return ((IxleLix.IxleLixWS.WebServiceSoap)(this)).WriteProductObjectAsync(inValue);
+        }
     }
 }

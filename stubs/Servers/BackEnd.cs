@@ -3,11 +3,13 @@
 // which is not rebuilt here.
 // - Login and Login2 always refuse (Success false, no customer). This is the program's licence
 //   check: nothing here may make it succeed.
-// - Pay-as-you-go orders are recorded by Desktop_NewJob and stay unpaid and unprocessed.
+// - Orders (Desktop_NewJob) live in the back office's database; pay-as-you-go ones stay unpaid.
+//   Processor_GetJob hands a Processor the orders whose file is uploaded and its unprinted
+//   invoices, and the status calls record what the Processor reports.
 // - GetRoyalMailItemPrice prices from the product list the stand-in website serves, 0 when not
-//   listed.
-// - File operations act on the folder "files" beside Servers.exe; status calls return true;
-//   Processor_GetJob returns no job; the operations nothing calls return an empty answer.
+//   listed; WriteProductObject writes that list afresh from Products.
+// - File operations act on the back end's folder; the operations nothing calls return an empty
+//   answer.
 using IxleLix;
 using IxleLix.IxleLixWS;
 using System;
@@ -27,6 +29,7 @@ namespace Servers
     public class BackEnd : WebServiceSoap
     {
         private readonly string productListFolder;
+        private readonly string productListWritten;
         private readonly string root;
         private readonly BackOffice backOffice;
 
@@ -39,6 +42,14 @@ namespace Servers
             this.backOffice = backOffice;
             productListFolder = Path.Combine(websiteFolder, "content", "system_data_files", "productList");
             root = Path.GetFullPath(filesFolder);
+            // The list WriteProductObject writes, which the website serves in place of its own.
+            productListWritten = Path.Combine(root, "content", "system_data_files", "productList");
+            if (Directory.Exists(productListWritten)) Directory.Delete(productListWritten, true);
+            // The back office's Products hold the product list the website serves.
+            foreach (DesktopProduct product in ReadProductList().Products)
+            {
+                backOffice.Execute("INSERT OR IGNORE INTO Products (ProductID, Name) VALUES (?, ?)", product.ProductID, product.Name);
+            }
             Directory.CreateDirectory(Path.Combine(root, "upload"));
             Directory.CreateDirectory(Path.Combine(root, "download"));
             Directory.CreateDirectory(Path.Combine(root, "invoices"));
@@ -115,6 +126,8 @@ namespace Servers
             wsProcessorResponse r = new wsProcessorResponse { Success = true, ServerName = "127.0.0.1", ServerTime = DateTime.Now, ActiveProcessors = 1, WaitSeconds = 5 };
             lock (backOffice)
             {
+                wsInvoice[] invoices = Invoices();
+                if (invoices.Length > 0) r.Invoices = invoices;
                 List<Dictionary<string, object>> rows = backOffice.Query("SELECT * FROM Orders WHERE FileUploaded = 'Y' AND Processor IS NULL AND (ServiceID <> 950 OR ?) ORDER BY OrderID LIMIT 1", b.includeDps);
                 if (rows.Count > 0)
                 {
@@ -213,14 +226,98 @@ namespace Servers
         /// </summary>
         private DesktopProductList ReadProductList()
         {
-            string tagFile = Path.Combine(productListFolder, "productlist_v1.txt");
+            string folder = Directory.Exists(productListWritten) ? productListWritten : productListFolder;
+            string tagFile = Path.Combine(folder, "productlist_v1.txt");
             if (!File.Exists(tagFile)) return null;
-            string xmlFile = Path.Combine(productListFolder, "productlist_v1_" + File.ReadAllText(tagFile).Trim() + ".xml");
+            string xmlFile = Path.Combine(folder, "productlist_v1_" + File.ReadAllText(tagFile).Trim() + ".xml");
             if (!File.Exists(xmlFile)) return null;
             using (XmlReader reader = XmlReader.Create(xmlFile))
             {
                 return (DesktopProductList)new XmlSerializer(typeof(DesktopProductList)).Deserialize(reader);
             }
+        }
+
+        /// <summary>
+        /// Writes the product list afresh from Products, under the next tag: the listed products
+        /// that Products holds, with their names there, extracted now.
+        /// </summary>
+        public WriteProductObjectResponse WriteProductObject(WriteProductObjectRequest request)
+        {
+            DesktopProductList list = ReadProductList();
+            Dictionary<long, string> names = backOffice.Query("SELECT ProductID, Name FROM Products").ToDictionary(p => (long)p["ProductID"], p => p["Name"] as string);
+            list.Products = list.Products.Where(p => names.ContainsKey(p.ProductID)).ToList();
+            foreach (DesktopProduct product in list.Products) product.Name = names[product.ProductID];
+            list.DateExtracted = DateTime.Now;
+            string folder = Directory.Exists(productListWritten) ? productListWritten : productListFolder;
+            string tag = (long.Parse(File.ReadAllText(Path.Combine(folder, "productlist_v1.txt")).Trim()) + 1).ToString();
+            Directory.CreateDirectory(productListWritten);
+            using (XmlWriter writer = XmlWriter.Create(Path.Combine(productListWritten, "productlist_v1_" + tag + ".xml"), new XmlWriterSettings { Indent = true }))
+            {
+                new XmlSerializer(typeof(DesktopProductList)).Serialize(writer, list);
+            }
+            File.WriteAllText(Path.Combine(productListWritten, "productlist_v1.txt"), tag);
+            return new WriteProductObjectResponse(new WriteProductObjectResponseBody(true));
+        }
+
+        #endregion
+
+        #region Invoices
+
+        /// <summary>
+        /// Raises the invoice given for an order, with its lines; its files are named after the
+        /// order (&lt;order&gt;_invoice.pdf in the order's download folder) unless given.
+        /// </summary>
+        public Processor_InvoiceOrderResponse Processor_InvoiceOrder(Processor_InvoiceOrderRequest request)
+        {
+            wsInvoice i = request.Body.invoice ?? new wsInvoice();
+            wsProcessorResponse r = new wsProcessorResponse { ServerTime = DateTime.Now };
+            List<Dictionary<string, object>> orders = backOffice.Query("SELECT * FROM Orders WHERE OrderID = ?", request.Body.orderID);
+            if (orders.Count > 0)
+            {
+                string id = request.Body.orderID.ToString("0000000");
+                long invoiceID = backOffice.Insert("INSERT INTO Invoices (OrderID, RecipientNameAddress, OrderReference, PaymentTerms, InvoiceDate, PdfOutputFile, PdfOutputFolder, InvoiceFileName, TotalNet, TotalVAT, InvoiceTotal, Printed) VALUES (?, ?, ?, ?, ?, ?, ?, '', ?, ?, ?, 'N')",
+                    request.Body.orderID, i.RecipientNameAddress ?? "", i.OrderReference ?? "", i.PaymentTerms ?? "Due now", i.InvoiceDate == DateTime.MinValue ? DateTime.Today : i.InvoiceDate,
+                    i.PdfOutputFile ?? id + "_invoice.pdf", i.PdfOutputFolder ?? Path.Combine(root, "download", id + "_R_" + orders[0]["PickupID"]), i.TotalNet, i.TotalVAT, i.InvoiceTotal);
+                backOffice.Execute("UPDATE Invoices SET InvoiceFileName = ? WHERE InvoiceID = ?", i.InvoiceFileName ?? "invoice_" + invoiceID + ".pdf", invoiceID);
+                foreach (wsInvoiceLine line in i.InvoiceLines ?? new wsInvoiceLine[0])
+                {
+                    backOffice.Execute("INSERT INTO InvoiceLines (InvoiceID, Description, Quantity, UnitPrice, Total, VAT) VALUES (?, ?, ?, ?, ?, ?)", invoiceID, line.Description, line.Quantity, line.UnitPrice, line.Total, line.VAT);
+                }
+                r.Success = true;
+                r.OrderID = request.Body.orderID;
+            }
+            else
+            {
+                r.ErrorMessage = "Order not found";
+            }
+            return new Processor_InvoiceOrderResponse(new Processor_InvoiceOrderResponseBody(r));
+        }
+
+        /// <summary>The invoices not printed yet, with their lines.</summary>
+        private wsInvoice[] Invoices()
+        {
+            return backOffice.Query("SELECT * FROM Invoices WHERE Printed = 'N' ORDER BY InvoiceID").Select(i => new wsInvoice
+            {
+                InvoiceID = (long)i["InvoiceID"],
+                RecipientNameAddress = (string)i["RecipientNameAddress"],
+                OrderReference = (string)i["OrderReference"],
+                PaymentTerms = (string)i["PaymentTerms"],
+                InvoiceDate = Convert.ToDateTime(i["InvoiceDate"]),
+                PdfOutputFile = (string)i["PdfOutputFile"],
+                PdfOutputFolder = (string)i["PdfOutputFolder"],
+                InvoiceFileName = (string)i["InvoiceFileName"],
+                TotalNet = Convert.ToDouble(i["TotalNet"]),
+                TotalVAT = Convert.ToDouble(i["TotalVAT"]),
+                InvoiceTotal = Convert.ToDouble(i["InvoiceTotal"]),
+                InvoiceLines = backOffice.Query("SELECT * FROM InvoiceLines WHERE InvoiceID = ? ORDER BY rowid", i["InvoiceID"]).Select(l => new wsInvoiceLine
+                {
+                    Description = (string)l["Description"],
+                    Quantity = (string)l["Quantity"],
+                    UnitPrice = (string)l["UnitPrice"],
+                    Total = (string)l["Total"],
+                    VAT = (string)l["VAT"]
+                }).ToArray()
+            }).ToArray();
         }
 
         #endregion
@@ -385,7 +482,8 @@ namespace Servers
 
         public Processor_Invoice_SetPrintedResponse Processor_Invoice_SetPrinted(Processor_Invoice_SetPrintedRequest request)
         {
-            return new Processor_Invoice_SetPrintedResponse(new Processor_Invoice_SetPrintedResponseBody(true));
+            bool known = backOffice.Execute("UPDATE Invoices SET Printed = 'Y' WHERE InvoiceID = ?", request.Body.invoiceID) > 0;
+            return new Processor_Invoice_SetPrintedResponse(new Processor_Invoice_SetPrintedResponseBody(known));
         }
 
         #endregion
@@ -420,11 +518,6 @@ namespace Servers
         public Processor_SetPayment_StatusResponse Processor_SetPayment_Status(Processor_SetPayment_StatusRequest request)
         {
             return new Processor_SetPayment_StatusResponse(new Processor_SetPayment_StatusResponseBody(false));
-        }
-
-        public Processor_InvoiceOrderResponse Processor_InvoiceOrder(Processor_InvoiceOrderRequest request)
-        {
-            return new Processor_InvoiceOrderResponse(new Processor_InvoiceOrderResponseBody(new wsProcessorResponse()));
         }
 
         public Processor_InvoiceOrder2Response Processor_InvoiceOrder2(Processor_InvoiceOrder2Request request)
@@ -466,6 +559,7 @@ namespace Servers
         public Task<Processor_InvoiceOrderResponse> Processor_InvoiceOrderAsync(Processor_InvoiceOrderRequest request) { return Task.FromResult(Processor_InvoiceOrder(request)); }
         public Task<Processor_InvoiceOrder2Response> Processor_InvoiceOrder2Async(Processor_InvoiceOrder2Request request) { return Task.FromResult(Processor_InvoiceOrder2(request)); }
         public Task<GetRoyalMailItemPriceResponse> GetRoyalMailItemPriceAsync(GetRoyalMailItemPriceRequest request) { return Task.FromResult(GetRoyalMailItemPrice(request)); }
+        public Task<WriteProductObjectResponse> WriteProductObjectAsync(WriteProductObjectRequest request) { return Task.FromResult(WriteProductObject(request)); }
 
         #endregion
     }

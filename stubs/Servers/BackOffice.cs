@@ -33,6 +33,9 @@ namespace Servers
             Execute("CREATE TABLE CustomerParameters (CustomerID INTEGER, ParameterGroup TEXT, ParameterName TEXT, ParameterValue TEXT)");
             Execute("CREATE TABLE SystemParameters (ID TEXT PRIMARY KEY, ParameterText TEXT)");
             Execute("CREATE TABLE Products (ProductID INTEGER PRIMARY KEY, Name TEXT, MinimumPrice REAL, Price REAL, Unit REAL)");
+            Execute("CREATE TABLE Invoices (InvoiceID INTEGER PRIMARY KEY, OrderID INTEGER, RecipientNameAddress TEXT, OrderReference TEXT, PaymentTerms TEXT, " +
+                "InvoiceDate DATETIME, PdfOutputFile TEXT, PdfOutputFolder TEXT, InvoiceFileName TEXT, TotalNet REAL, TotalVAT REAL, InvoiceTotal REAL, Printed TEXT)");
+            Execute("CREATE TABLE InvoiceLines (InvoiceID INTEGER, Description TEXT, Quantity TEXT, UnitPrice TEXT, Total TEXT, VAT TEXT)");
             Execute("CREATE TABLE Dsa_UKMail_Services (ServiceCode INTEGER PRIMARY KEY, Machineable TEXT)");
             Execute("CREATE TABLE Schedule (ScheduleID INTEGER PRIMARY KEY, RunCommand TEXT, IntervalText TEXT, Interval SMALLINT, NextRun DATETIME, LastRun DATETIME, Status TEXT)");
             foreach (XElement row in XDocument.Load(dataFile).Root.Elements())

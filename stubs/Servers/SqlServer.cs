@@ -26,6 +26,11 @@ namespace Servers
         {
             this.backOffice = backOffice;
             listener = new TcpListener(IPAddress.Loopback, port);
+            // The server's backup folders.
+            foreach (DataRow folder in backOffice.Table("SELECT ParameterText FROM SystemParameters WHERE ID IN ('Path_Sql_Backup', 'Path_Sql_Backup_Archive')").Rows)
+            {
+                Directory.CreateDirectory(folder[0].ToString());
+            }
         }
 
         public void Start()
@@ -215,7 +220,6 @@ namespace Servers
                     case "zzBackup":
                         // The database of the connection, as <database>_<weekday 1-7>.bak in Path_Sql_Backup.
                         string folder = backOffice.Table("SELECT ParameterText FROM SystemParameters WHERE ID = 'Path_Sql_Backup'").Rows[0][0].ToString();
-                        Directory.CreateDirectory(folder);
                         backOffice.Backup(Path.Combine(folder, string.Format("{0}_{1}.bak", database, (int)DateTime.Now.DayOfWeek + 1)));
                         reply.Done(0xFF, 0x0001, 0xE0, 0);
                         break;

@@ -1,7 +1,8 @@
 // Stand-in for the program's website (Hlp.UrlIxleLix): serves the files under stubs/website/ by URL path
 // on http://127.0.0.1:8732, a folder asked for as <folder>.zip zipped on the fly (the wholesale
 // selection files), the back end's download and upload folders under /download/ and
-// /upload_wnshgeyk/, and 404 for anything else.
+// /upload_wnshgeyk/, what the back end has written over the content (the product list), and 404
+// for anything else.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -46,7 +47,12 @@ namespace Servers
                 {
                     string path = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/');
                     string folderRoot = root;
-                    if (path.StartsWith("download/") || path.StartsWith("upload_wnshgeyk/"))
+                    // What the back end has written over the site's content (the product list) wins.
+                    if (path.StartsWith("content/") && File.Exists(Path.Combine(filesFolder, path)))
+                    {
+                        folderRoot = filesFolder;
+                    }
+                    else if (path.StartsWith("download/") || path.StartsWith("upload_wnshgeyk/"))
                     {
                         folderRoot = filesFolder;
                         path = path.StartsWith("download/") ? path : "upload" + path.Substring("upload_wnshgeyk".Length);

@@ -99,14 +99,16 @@ namespace IxleLix.Tests
         /// <summary>
         /// Setup's Processor button as a user with a Processor licence has it (AllowProcessor set as
         /// the sign-in would), on the SQL Server stand-in, the Processor pointed at the website
-        /// stand-in and taking DPS orders.
+        /// stand-in and taking DPS orders, running the back office's schedule when asked.
         /// </summary>
-        internal static Processor StartProcessor()
+        internal static Processor StartProcessor(bool runSchedule = false)
         {
             StartForm start = new StartForm();
             start.Show();
-            // The back office's database, as its user enters it.
+            // The back office's database and whether this Processor runs its schedule, as its user
+            // enters them.
             Hlp.Parameters.SetItemValue("Processor", "Schedule", "ConnectionString_MSO", ConnectionString);
+            Hlp.Parameters.SetItemValue("Processor", "Schedule", "Run", runSchedule ? "Y" : "N");
             Hlp.MsoWS.AllowProcessor = true;
             Modal.Click(start, "cmdSetup");
             Setup setup = TestEnv.OpenForm<Setup>();

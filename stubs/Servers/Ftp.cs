@@ -8,7 +8,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace Servers
 {
@@ -29,17 +28,7 @@ namespace Servers
 
         public void Start()
         {
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = listener.AcceptTcpClient(); }
-                    catch (Exception) { return; }
-                    new Thread(() => Session(client)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
+            Program.Serve(listener, Session);
         }
 
         public void Stop()

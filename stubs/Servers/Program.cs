@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
 
@@ -58,6 +59,22 @@ namespace Servers
             website.Stop();
             ftp.Stop();
             sqlServer.Stop();
+        }
+
+        /// <summary>Starts listener and serves each connection with session on a thread of its own.</summary>
+        internal static void Serve(TcpListener listener, Action<TcpClient> session)
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    TcpClient client;
+                    try { client = listener.AcceptTcpClient(); }
+                    catch (Exception) { return; }
+                    new Thread(() => session(client)) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>

@@ -12,7 +12,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 
 namespace Servers
 {
@@ -35,17 +34,7 @@ namespace Servers
 
         public void Start()
         {
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = listener.AcceptTcpClient(); }
-                    catch (Exception) { return; }
-                    new Thread(() => Session(client)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
+            Program.Serve(listener, Session);
         }
 
         public void Stop()

@@ -498,7 +498,7 @@ namespace IxleLix.Tests
         /// The test addresses with the DPS column a Mailsort run adds, which Mailmark_Job needs
         /// (the raw file gives "Dps column not found").
         /// </summary>
-        private static string SortedAddresses()
+        internal static string SortedAddresses()
         {
             string fileName = Path.Combine(Hlp.WorkFilesFolder, "addresses_dps.csv");
             File.WriteAllLines(fileName, File.ReadAllLines(Path.Combine(TestEnv.DataFolder, "addresses.csv")).Where(l => l.Trim() != "")

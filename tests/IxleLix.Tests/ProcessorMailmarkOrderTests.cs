@@ -25,15 +25,12 @@ namespace IxleLix.Tests
             {
                 MailsortJobTests.Start();
                 Modal.Reset();
-                string sorted = Path.Combine(Hlp.WorkFilesFolder, "addresses.csv");
-                File.WriteAllLines(sorted, File.ReadAllLines(Path.Combine(TestEnv.DataFolder, "addresses.csv")).Where(l => l.Trim() != "")
-                    .Select((l, n) => l + (n == 0 ? ",DPS" : ",1A")));
                 string pickup;
                 long orderID = ProcessorOrderTests.Place(122, "B", out pickup, "container=Bags", "mmk_supply_chain_id=1000001", "mmk_product=BMA2",
                     "mmk_class=2", "mmk_format=1", "mmk_mail_type=0", "mmk_item_weight=20", "mmk_job_reference=WEB MMK B", "mmk_barcode_format=9-2D",
                     "mmk_barcode_file_type=png", "mmk_produce_barcode_images=Y", "mmk_produce_labels=Y", "mmk_label_type=Avery L4772", "mmk_next_item_id=1");
                 string id = orderID.ToString("0000000");
-                ProcessorOrderTests.Upload(orderID, sorted, "addresses.zip", id + "_M_" + pickup);
+                ProcessorOrderTests.Upload(orderID, EManifestJobTests.SortedAddresses(), "addresses.zip", id + "_M_" + pickup);
                 ProcessorOrderTests.Process(orderID);
                 TestEnv.WaitFor(() => Hlp.MsoWS.Desktop_GetOrder(orderID, false).Order.ProcessingStatus != "Awaiting payment", 120);
 

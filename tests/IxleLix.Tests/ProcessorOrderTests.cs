@@ -23,10 +23,7 @@ namespace IxleLix.Tests
                 Modal.Reset();
                 // A Processor started afresh has matched no DPS yet.
                 Hlp.PifIndex = null;
-                string data = Path.Combine(Hlp.WorkFilesFolder, "web_addresses.csv");
-                File.WriteAllLines(data, File.ReadAllLines(Path.Combine(TestEnv.DataFolder, "addresses.csv")).Where(l => l.Trim() != "")
-                    .Select((l, n) => l + (n == 0 ? ",DPS" : ",1A")));
-                long orderID = Run(122, "M", data, "itemFormat=Letters", "itemWeight=20", "minimumSelection=25", "orderRef=WEB MSO 1",
+                long orderID = Run(122, "M", EManifestJobTests.SortedAddresses(), "itemFormat=Letters", "itemWeight=20", "minimumSelection=25", "orderRef=WEB MSO 1",
                     "accountNumber=1234567", "accountName=Ixle Mailings", "posterName=Ixle Mailings Ltd", "posterAd1=1 High Street",
                     "posterPostcode=OX1 1AA", "container=Bags", "maxContainerWeight=11000", "maxContainerSize=0", "useExistingDPS=Y", "useDatabase=2013R3");
 

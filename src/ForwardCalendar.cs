@@ -10,8 +10,9 @@ namespace IxleLix
 {
     class ForwardCalendar
     {
-        private string CurrentFolder = @"H:\rawaddress\USO";
-        private string DestFolder = @"H:\rawaddress\USO\CSV Files\Extract";
+        // Backslashes are separators here too, and the folders full paths: under MONO_IOMAP File.Exists maps no backslash of a relative path.
+        private string CurrentFolder = Path.GetFullPath(@"H:\rawaddress\USO".Replace('\\', Path.DirectorySeparatorChar));
+        private string DestFolder = Path.GetFullPath(@"H:\rawaddress\USO\CSV Files\Extract".Replace('\\', Path.DirectorySeparatorChar));
 
         public long ImportAccess(string filename)
         {

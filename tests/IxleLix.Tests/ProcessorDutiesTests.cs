@@ -90,7 +90,8 @@ namespace IxleLix.Tests
 
         /// <summary>
         /// Processor → USO Manager → Import Access: a USO forward-calendar file lands in the
-        /// per-letter fc_ databases copied from the template in the code's USO folder.
+        /// per-letter fc_ databases copied from the template in the code's USO folder, and the next
+        /// week's file adds its delivery points to the same databases.
         /// </summary>
         [Fact]
         public void UsoManagerImportsAForwardCalendarIntoLetterDatabases()
@@ -100,14 +101,16 @@ namespace IxleLix.Tests
                 MailsortJobTests.Start();
                 Modal.Reset();
                 // The code's USO folders, H:\rawaddress\USO and its CSV Files\Extract, lie under the
-                // working folder here (Mono maps H:\ so), with the template in the first.
+                // working folder here, with the template in the first; the import makes the second.
                 string uso = Path.Combine(Environment.CurrentDirectory, "H:", "rawaddress", "USO");
                 string extract = Path.Combine(uso, "CSV Files", "Extract");
                 if (Directory.Exists(extract)) Directory.Delete(extract, true);
-                Directory.CreateDirectory(extract);
+                Directory.CreateDirectory(uso);
                 File.Copy(Path.Combine(Hlp.CurrentFolder, "templates", "fc_template.accdb"), Path.Combine(uso, "fc_template.accdb"), true);
                 string file = Path.Combine(Hlp.WorkFilesFolder, "uso_forward_calendar.csv");
                 File.WriteAllLines(file, new[] { "WeekCommencing,14/12/2026", "CB11AP1B,2", "OX11AA1A,1", "OX12AB2E,3", "YO18BA1A,4" });
+                string next = Path.Combine(Hlp.WorkFilesFolder, "uso_forward_calendar_2.csv");
+                File.WriteAllLines(next, new[] { "WeekCommencing,21/12/2026", "BA11AA1A,5", "OX13AC1A,2" });
 
                 Processor processor = ProcessorJobTests.StartProcessor();
                 try
@@ -117,16 +120,21 @@ namespace IxleLix.Tests
                     TestEnv.Get<TextBox>(manager, "txtFileName").Text = file;
                     Modal.Click(manager, "cmdImportAccess");
                     Assert.Equal("5", TestEnv.Get<Label>(manager, "lblRecordCount").Text);
+                    TestEnv.Get<TextBox>(manager, "txtFileName").Text = next;
+                    Modal.Click(manager, "cmdImportAccess");
+                    Assert.Equal("3", TestEnv.Get<Label>(manager, "lblRecordCount").Text);
                     manager.Close();
                 }
                 finally { processor.Close(); }
 
-                Assert.Equal(new[] { "fc_c.accdb", "fc_o.accdb", "fc_y.accdb" }, Directory.GetFiles(extract).Select(Path.GetFileName).OrderBy(f => f));
+                Assert.Equal(new[] { "fc_b.accdb", "fc_c.accdb", "fc_o.accdb", "fc_y.accdb" }, Directory.GetFiles(extract).Select(Path.GetFileName).OrderBy(f => f));
                 var reader = new AccessDb(Path.Combine(extract, "fc_o.accdb"), false).GetDataReaderSQL("select DeliveryPoint, Week from ForwardCalendar order by DeliveryPoint");
                 Assert.True(reader.Read());
                 Assert.Equal("OX11AA1A 1", reader["DeliveryPoint"] + " " + reader["Week"]);
                 Assert.True(reader.Read());
                 Assert.Equal("OX12AB2E 3", reader["DeliveryPoint"] + " " + reader["Week"]);
+                Assert.True(reader.Read());
+                Assert.Equal("OX13AC1A 2", reader["DeliveryPoint"] + " " + reader["Week"]);
                 Assert.False(reader.Read());
                 reader.Close();
             });

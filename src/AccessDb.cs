@@ -63,11 +63,12 @@ namespace IxleLix
             // Callers get null on any failure, including a bad path, a missing ACE provider or
             // invalid SQL.
             OleDbDataReader res = null;
+            OleDbConnection conn = null;
             try
             {
                 // The connection is not disposed here because the reader still needs it open after
                 // this method returns.
-                OleDbConnection conn = new OleDbConnection(this.ConnectionString);
+                conn = new OleDbConnection(this.ConnectionString);
                 OleDbCommand cmd = new OleDbCommand(sql, conn);
                 conn.Open();
                 // CloseConnection ties the connection's lifetime to the reader, so disposing or
@@ -77,6 +78,10 @@ namespace IxleLix
             catch (Exception ex)
             {
                 ex.ToString();
+                if (conn != null)
+                {
+                    conn.Dispose();
+                }
             } 
             return res;
         }

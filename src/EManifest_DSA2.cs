@@ -1030,6 +1030,7 @@ namespace IxleLix
         {
             if (run)
             {
+                Folder = string.Format ("{0}\\{1}", Hlp.ResultFilesFolder, JobID);
                 Hlp.CreateFolder(Folder);
                 Folder = string.Format("{0}\\mailmark", Folder);
                 Hlp.CreateFolder(Folder);

@@ -250,6 +250,8 @@ namespace IxleLix
           {
             foreach (Parameter p in from x in Hlp.Mailmark.Manifests where (x.Group == this.SupplyChainID) select x)
             {
+              if (p.Status == ItemStatusCode.Deleted)
+                continue;
               // The duplicate check compares the raw dialog text with the stored handover_date, so
               // both must use the same dd/MM/yyyy form to match.
               if (p.GetItemValue("handover_date") == Hlp.DialogMessage)

@@ -58,7 +58,8 @@ namespace IxleLix
                     {
                         form = fi.Form;
                     }
-                    fi.IsClosed = true;
+                    if (fi.Form == null)
+                        fi.IsClosed = true;
                     break;
                 }
             }

@@ -58,6 +58,7 @@ namespace IxleLix
                                     if (trans != null)
                                     {
                                         trans.Commit();
+                                        trans = null;
                                     }
                                     conn.Close();
                                 }
@@ -76,9 +77,9 @@ namespace IxleLix
                                     command = new OleDbCommand();
                                     command.Connection = conn;
                                     command.Transaction = trans;
-
-                                    adl = mdbPath;
                                 }
+
+                                adl = mdbPath;
                             }
 
                             try
@@ -104,7 +105,7 @@ namespace IxleLix
 
                             if (lineCount % 2000 == 0 || lineCount == 1)
                             {
-                                if (lineCount % 20000 == 0)
+                                if (lineCount % 20000 == 0 && trans != null)
                                 {
                                     trans.Commit();
                                     trans = conn.BeginTransaction();
@@ -258,10 +259,11 @@ namespace IxleLix
                             {
                                 if (dpwarray.Count == 1)
                                 {
-                                    dpi.DeliveryPoints.Add(new DeliveryPoint { dp = dp, wk = wk });
+                                    dpi.DeliveryPoints.Add(new DeliveryPoint { dp = dpwarray[0].dp, wk = dpwarray[0].wk });
                                 }
                                 else
                                 {
+                                    wkw = dpwarray[0].wk;
                                     bool has9Z = true;
 
                                     foreach (DeliveryPoint dpi2 in dpwarray)
@@ -274,7 +276,7 @@ namespace IxleLix
 
                                     if (has9Z)
                                     {
-                                        dpi.DeliveryPoints.Add(new DeliveryPoint { dp = cp2 + "9Z", wk = wk });
+                                        dpi.DeliveryPoints.Add(new DeliveryPoint { dp = cp2 + "9Z", wk = wkw });
                                     }
                                     else
                                     {
@@ -284,7 +286,7 @@ namespace IxleLix
                                         }
                                     }
                                 }
-                                dpwarray = new List<DeliveryPoint>();
+                                dpwarray = new List<DeliveryPoint> { new DeliveryPoint { dp = dp, wk = wk } };
                             }
                             else
                             {
@@ -295,6 +297,23 @@ namespace IxleLix
                         }
 
                         lineCount++;
+                    }
+
+                    if (dpwarray.Count == 1)
+                    {
+                        dpi.DeliveryPoints.Add(new DeliveryPoint { dp = dpwarray[0].dp, wk = dpwarray[0].wk });
+                    }
+                    else if (dpwarray.Count > 1)
+                    {
+                        wkw = dpwarray[0].wk;
+                        if (dpwarray.All(d => d.wk == wkw))
+                        {
+                            dpi.DeliveryPoints.Add(new DeliveryPoint { dp = cp2 + "9Z", wk = wkw });
+                        }
+                        else
+                        {
+                            dpi.DeliveryPoints.AddRange(dpwarray);
+                        }
                     }
 
                     recordCount = lineCount;

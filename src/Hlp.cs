@@ -155,17 +155,21 @@ namespace IxleLix
                     string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\IxleLix\\Desktop";
                     if (Hlp.FolderExists(appDataFolder))
                     {
-                        Hlp.CopyFile(appDataFolder + "\\MSO_Parameters.XML", WorkFilesFolder + "\\MSO_Parameters.XML");
-                        Hlp.CopyFile(appDataFolder + "\\MSO_Jobs.XML", WorkFilesFolder + "\\MSO_Jobs.XML");
-                        Hlp.CopyFile(appDataFolder + "\\MSO_Manifests.XML", WorkFilesFolder + "\\MSO_Manifests.XML");
-                        Hlp.CopyFile(appDataFolder + "\\MSO_Profiles.XML", WorkFilesFolder + "\\MSO_Profiles.XML");
-                        Hlp.CopyFile(appDataFolder + "\\MSO_SupplyChainIDs.XML", WorkFilesFolder + "\\MSO_SupplyChainIDs.XML");
-                        Hlp.CopyFile(appDataFolder + "\\MSO_Versions.XML", WorkFilesFolder + "\\MSO_Versions.XML");
-                        Hlp.CopyFile(appDataFolder + "\\MSO_Versions_cache.XML", WorkFilesFolder + "\\MSO_Versions_cache.XML");
+                        bool copied = true;
+                        copied &= Hlp.CopyFile(appDataFolder + "\\MSO_Parameters.XML", WorkFilesFolder + "\\MSO_Parameters.XML") || !File.Exists(appDataFolder + "\\MSO_Parameters.XML");
+                        copied &= Hlp.CopyFile(appDataFolder + "\\MSO_Jobs.XML", WorkFilesFolder + "\\MSO_Jobs.XML") || !File.Exists(appDataFolder + "\\MSO_Jobs.XML");
+                        copied &= Hlp.CopyFile(appDataFolder + "\\MSO_Manifests.XML", WorkFilesFolder + "\\MSO_Manifests.XML") || !File.Exists(appDataFolder + "\\MSO_Manifests.XML");
+                        copied &= Hlp.CopyFile(appDataFolder + "\\MSO_Profiles.XML", WorkFilesFolder + "\\MSO_Profiles.XML") || !File.Exists(appDataFolder + "\\MSO_Profiles.XML");
+                        copied &= Hlp.CopyFile(appDataFolder + "\\MSO_SupplyChainIDs.XML", WorkFilesFolder + "\\MSO_SupplyChainIDs.XML") || !File.Exists(appDataFolder + "\\MSO_SupplyChainIDs.XML");
+                        copied &= Hlp.CopyFile(appDataFolder + "\\MSO_Versions.XML", WorkFilesFolder + "\\MSO_Versions.XML") || !File.Exists(appDataFolder + "\\MSO_Versions.XML");
+                        copied &= Hlp.CopyFile(appDataFolder + "\\MSO_Versions_cache.XML", WorkFilesFolder + "\\MSO_Versions_cache.XML") || !File.Exists(appDataFolder + "\\MSO_Versions_cache.XML");
                         // Tidy up any previous system folders & data that now no longer needed:
-                        Hlp.DeleteFolder(appDataFolder);
-                        appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\IxleLix"; // Old MSO folder
-                        Hlp.DeleteFolder(appDataFolder);
+                        if (copied)
+                        {
+                            Hlp.DeleteFolder(appDataFolder);
+                            appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\IxleLix"; // Old MSO folder
+                            Hlp.DeleteFolder(appDataFolder);
+                        }
                     }
                 }
 
@@ -782,12 +786,12 @@ namespace IxleLix
 
         public static int GetHoursBetweenTimes(DateTime firstTime, DateTime secondTime)
         {
-            return secondTime.Subtract(firstTime).Hours;
+            return (int)secondTime.Subtract(firstTime).TotalHours;
         }
 
         public static int GetMinutesBetweenTimes(DateTime firstTime, DateTime secondTime)
         {
-            return secondTime.Subtract(firstTime).Minutes;
+            return (int)secondTime.Subtract(firstTime).TotalMinutes;
         }
 
         public static int GetSecondsBetweenTimes(DateTime firstTime, DateTime secondTime)
@@ -797,7 +801,7 @@ namespace IxleLix
 
         public static double GetMilliSecondsBetweenTimes(DateTime firstTime, DateTime secondTime)
         {
-            return secondTime.Subtract(firstTime).Milliseconds;
+            return secondTime.Subtract(firstTime).TotalMilliseconds;
         }
 
         public static string FormatDate(DateTime date)

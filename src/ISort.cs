@@ -417,9 +417,8 @@ namespace IxleLix
             try
             {
                 ObaCountryCodes = new List<ObaCountryCodeRecord>();
-                // This reads a .csv file while the download step saves oba_country_codes.txt, so
-                // this path is not filled by DownloadISortFiles.
-                string fileName = FolderSelectionFiles + @"\" + folder + @"\oba_country_codes.csv";
+                // This reads the oba_country_codes.txt file saved by DownloadISortFiles.
+                string fileName = FolderSelectionFiles + @"\" + folder + @"\oba_country_codes.txt";
                 StreamReader sr = new StreamReader(fileName);
                 int lineNo = 0;
                 string[] f = null;
@@ -723,11 +722,14 @@ namespace IxleLix
                 {
                     CountryList2 = CountryList.OrderBy(x => x.SSC).ThenBy(x => x.InternationalSelectionCode).ToList();
                 }
+                else
+                {
+                    CountryList2 = CountryList;
+                }
 
                 CountryList = new List<CountryRecord>();
 
-                // For a service value not listed above CountryList2 stays null, this loop throws,
-                // and the catch leaves CountryList emptied.
+                // For a service value not listed above the groups keep their current order.
                 foreach (CountryRecord record in CountryList2)
                 {
                     if (record.CountryCode == "")
@@ -975,8 +977,8 @@ namespace IxleLix
                 {
                     countryRecord.TotalWeight = itemWeightGrams * countryRecord.Records.Count;
                     // Example: 250 items at 222 per container gives ceiling(1.13) = 2 containers.
-                    // A size of 0 divides to infinity and makes the conversion throw.
-                    countryRecord.ContainerCount = Convert.ToInt64(Math.Ceiling((double)countryRecord.Records.Count / (double)maxContainerSize));
+                    // A size of 0 counts each item as its own container, matching the bag markers.
+                    countryRecord.ContainerCount = maxContainerSize > 0 ? Convert.ToInt64(Math.Ceiling((double)countryRecord.Records.Count / (double)maxContainerSize)) : countryRecord.Records.Count;
                 }
 
                 // The derived size is saved to the job so WriteAddresses places bag markers at the

@@ -17,7 +17,7 @@ namespace IxleLix
         public double TotalVAT;
         public double InvoiceTotal;
         public Int64  ProductID;
-        public List<InvoiceLine> InvoiceLines;
+        public List<InvoiceLine> InvoiceLines = new List<InvoiceLine>();
 
         string pdfTemplateFile = "";
         public string PdfOutputFolder = "";

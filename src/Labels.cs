@@ -682,15 +682,15 @@ namespace IxleLix {
 				// Only 7-2D, 9-2D and exactly 29-2D are matched here. Other strings leave the
 				// image at its own size.
 				if (barcodeFormat == "7-2D") {
-					table.SetWidths(new float[] { 20, 80, 21, 79 });
+					table.SetWidths(new float[] { 15, 85 });
 					pic.ScaleAbsolute(36, 36);
 				}
 				else if (barcodeFormat == "9-2D") {
-					table.SetWidths(new float[] { 24, 76, 25, 75 });
+					table.SetWidths(new float[] { 17, 83 });
 					pic.ScaleAbsolute(48, 48);
 				}
 				if (barcodeFormat == "29-2D") {
-					table.SetWidths(new float[] { 16, 84, 17, 83 });
+					table.SetWidths(new float[] { 13, 87 });
 					pic.ScaleAbsolute(72, 24);
 					pic.RotationDegrees = -90;
 				}
@@ -724,12 +724,12 @@ namespace IxleLix {
 
 				table.CompleteRow();
 				doc.Add(table);
-
-				doc.Close();
-				fs.Close();
-				doc = null;
-				fs = null;
 			}
+
+			doc.Close();
+			fs.Close();
+			doc = null;
+			fs = null;
 		}
 
 		/// <summary>

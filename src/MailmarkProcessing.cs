@@ -121,9 +121,9 @@ namespace IxleLix
             var done = MailmarkRecords.ImportManifestXML(file_name, Hlp.TestMode_Mailmark, Job);
             if (done.Success == false)
             {
-                // The temporary name is built by replacing ".xml", so the whole match is case
-                // sensitive and a file with another extension gets the same name as the source.
-                string tempFile = file_name.Replace(".xml", "_fix.xml");
+                // The temporary name is built by swapping the extension for "_fix.xml", so it
+                // always differs from the source name.
+                string tempFile = System.IO.Path.ChangeExtension(file_name, null) + "_fix.xml";
                 done = MailmarkRecords.FixXMLData(file_name, tempFile);
                 if (done.Success)
                 {
@@ -916,7 +916,7 @@ namespace IxleLix
                 // is then deleted.
                 if (done.Success == false)
                 {
-                    string tempFile = file_name.Replace(".xml", "_fix.xml");
+                    string tempFile = System.IO.Path.ChangeExtension(file_name, null) + "_fix.xml";
                     done = MailmarkRecords.FixXMLData(file_name, tempFile);
                     if (done.Success)
                     {
@@ -983,8 +983,8 @@ namespace IxleLix
                     MailmarkRecord mr = new MailmarkRecord();
                     mr.RowData = top_row_data;
                     // Column positions for the optional fields are found from the header row once
-                    // for each container, before values is overwritten by data rows.
-                    MailmarkTempItems.FindOtherColumns(values);
+                    // for each container.
+                    MailmarkTempItems.FindOtherColumns(Hlp.SplitSpecial(top_row_data, ","));
 
                     foreach (MailsortRecord item in container.MailsortRecords)
                     {

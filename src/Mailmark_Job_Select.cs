@@ -147,6 +147,7 @@ namespace IxleLix
 
         private void cmdOpenFolder_Click(object sender, EventArgs e)
         {
+            if (lstSelect.SelectedItems.Count == 0) return;
             String id = lstSelect.SelectedItems[0].Text;
             Hlp.OpenFolder(Hlp.Jobs.GetItemValue("Mailsort", id, "result_files_folder"));
         }
@@ -154,7 +155,7 @@ namespace IxleLix
         private void cmdDeleteJob_Click(object sender, EventArgs e)
         {
             
-            String id = lstSelect.SelectedItems[0].Text;
+            String id = lstSelect.SelectedItems.Count > 0 ? lstSelect.SelectedItems[0].Text : "";
             
             if (id != "")
             {

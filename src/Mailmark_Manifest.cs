@@ -224,7 +224,7 @@ namespace IxleLix
                 cmdDeleteManifest.Enabled = true;
 
                 // Activated reads this back after a job form closes. Selecting the placeholder
-                // does not clear it. cmdJobNew writes an empty value instead.
+                // writes an empty value instead, as cmdJobNew does.
                 Hlp.Jobs.SetItemValue("AAA", "LastValues", "manifest_id", ManifestID.ToString());
             }
             else
@@ -236,6 +236,7 @@ namespace IxleLix
                 cmdConfirmManifest.Enabled = false;
                 cmdDeleteManifest.Enabled = false;
                 cmdJobNew.Enabled = true;
+                Hlp.Jobs.SetItemValue("AAA", "LastValues", "manifest_id", "");
             }
                    
             // The handover date can be edited only while a manifest can be created, that is, while

@@ -301,7 +301,10 @@ namespace IxleLix
                 {
                     if (runDps)
                     {
-                        Execute_DPS();
+                        if (!Execute_DPS())
+                        {
+                            return success;
+                        }
                     }
                     else
                     {
@@ -1843,7 +1846,7 @@ namespace IxleLix
 
                 // The old file is deleted before the flag is checked, so turning the option off
                 // leaves no stale file behind.
-                if (!WriteAddressesFile)
+                if (!WriteAddressesFile && !WriteContainers)
                 {
                     return;
                 }
@@ -1855,7 +1858,7 @@ namespace IxleLix
 
                 string includeUnmatched = Job.GetItemValue("include_unmatched", "N");
 
-                using (StreamWriter sw = File.AppendText(filename))
+                using (StreamWriter sw = WriteAddressesFile ? File.AppendText(filename) : new StreamWriter(Stream.Null))
                 {
                     string header = "\"LineNo\",\"GroupNo\",\"SelectionCode\",\"StopMarker\",\"MatchCode\",\"DPS\",\"Barcode\"," + MailsortRecords.ColumnNames;
                     sw.WriteLine(header);

@@ -90,11 +90,13 @@ namespace IxleLix {
                 string[] moreSs = Hlp.SplitSpecial(moreRowData, ",");
                 if (moreSs.Length == shortest) {
                   ss = moreSs;
+                  rowData = moreRowData;
                 }
                 else if (moreSs.Length < shortest) {
                   moreSs = Hlp.SplitSpecial(rowData + moreRowData, ",");
                   if (moreSs.Length == shortest) {
                     ss = moreSs;
+                    rowData = rowData + moreRowData;
                   }
                 }
               }
@@ -813,9 +815,8 @@ namespace IxleLix {
           if (m.Match == 0) {
             String town = "";
             String county = "";
-            string rowdata = m.RowData.Replace("\"","");
             try {
-              string[] cols = rowdata.Split(Convert.ToChar(","));
+              string[] cols = Hlp.SplitSpecial(m.RowData, ",").Select(c => c.Replace("\"", "")).ToArray();
               if (cols.Length >= PostcodeColumn) {
                 for (int x = PostcodeColumn-1; x > PostcodeColumn-6; x--) {
                   if (x < 0) {
@@ -993,15 +994,15 @@ namespace IxleLix {
             else {
               String town = "";
               String county = "";
-              string[] cols = m.RowData.Replace("\"", "").Split(Convert.ToChar(","));
+              string[] cols = Hlp.SplitSpecial(m.RowData, ",").Select(col => col.Replace("\"", "")).ToArray();
               
               for (int x = PostcodeColumn - 1; x > PostcodeColumn - 6; x--) {
                 if (x < 0) {
                   break;
                 }
-                if (cols[x] != "") {
+                if (x < cols.Length && cols[x] != "") {
                   county = cols[x].Trim().ToUpper();
-                  town = cols[x - 1].Trim().ToUpper();
+                  town = x > 0 ? cols[x - 1].Trim().ToUpper() : "";
                   
                   if (county.EndsWith("SHIRE") || county.EndsWith("ROAD") || county.EndsWith("CLOSE") || county.EndsWith("AVENUE") || county.EndsWith("STREET") || county.EndsWith("ST.") || county.EndsWith("RD.")) {
                     county = "";

@@ -525,6 +525,9 @@ namespace IxleLix
             catch (Exception e)
             {
                 string err = e.Message;
+                MessageBox.Show("Error: " + err, "IxleLix Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                cmdNext.Enabled = true;
+                cmdBack.Enabled = true;
             }
         }
 
@@ -576,7 +579,7 @@ namespace IxleLix
                     }
                     else
                     {
-                        process.Execute_DPS();
+                        if (!process.Execute_DPS()) { throw new Exception("DPS matching failed"); }
                         processStep = "execute2";
                     }
                 }
@@ -588,6 +591,9 @@ namespace IxleLix
             catch (Exception e)
             {
                 string err = e.Message;
+                MessageBox.Show("Error: " + err, "IxleLix Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                cmdNext.Enabled = true;
+                cmdBack.Enabled = true;
             }
         }
 

@@ -93,11 +93,12 @@ namespace IxleLix
             {
             item.Status = ItemStatusCode.Deleted;
             }
+         save = true;
          }
       }
 
       /// <summary>
-      /// Matches on Name only and ignores group, and counts entries already marked deleted.
+      /// Matches on Group and Name, and skips entries already marked deleted.
       /// </summary>
       public Boolean Exists(String group, String name)
          {
@@ -106,7 +107,7 @@ namespace IxleLix
             {
             foreach (Parameter item in this)
                {
-               if (item.Name == name)
+               if (item.Group == group && item.Name == name && item.Status != ItemStatusCode.Deleted)
                   {
                   found = true;
                   }
@@ -177,9 +178,8 @@ namespace IxleLix
       public Int64 GetValueLong(String group, String name, Int64 defaultvalue)
          {
          Int64 value = GetValueLong(group, name);
-         // A stored zero cannot be told from a missing value, so it also yields the default, e.g.
-         // "0" with default 5 gives 5.
-         if (value == 0 && value != defaultvalue)
+         // Only a missing or deleted entry yields the default; a stored zero is kept.
+         if (GetValue(group, name) == null)
             {
             value = defaultvalue;
             }
@@ -300,7 +300,7 @@ namespace IxleLix
       /// </summary>
       public Boolean Save(Boolean forcesave)
          {
-         save = forcesave;
+         save = save || forcesave;
          return Save();
          }
       /// <summary>

@@ -43,8 +43,8 @@ namespace IxleLix
 
     }
     /// <summary>
-    /// Drops postcode entries entered before the cut-off. MatchesCount is then set to the number of
-    /// postcode entries, not match entries.
+    /// Drops postcode entries entered before the cut-off. MatchesCount is then recounted from the
+    /// match entries.
     /// </summary>
     public void RetireLapsedPostcodeRecords()
     {
@@ -83,7 +83,7 @@ namespace IxleLix
         }
       }
 
-      MatchesCount = count;
+      CountMatches();
 
     }
     /// <summary>
@@ -230,12 +230,12 @@ namespace IxleLix
       _expires = DateTime.Now.AddHours(24);
     }
     /// <summary>
-    /// This passes now as the first argument and the expiry as the second to Hlp.IsEarlier. What it
+    /// This passes the expiry as the first argument and now as the second to Hlp.IsEarlier. What it
     /// returns depends on that helper's argument order.
     /// </summary>
     public bool HasExpired()
     {
-      return Hlp.IsEarlier(DateTime.Now, _expires);
+      return Hlp.IsEarlier(_expires, DateTime.Now);
     }
     public void ResetEnteredDateTime()
     {
@@ -279,7 +279,7 @@ namespace IxleLix
     }
     public bool HasExpired()
     {
-      return Hlp.IsEarlier(DateTime.Now, _expires);
+      return Hlp.IsEarlier(_expires, DateTime.Now);
     }
     public void ResetEnteredDateTime()
     {

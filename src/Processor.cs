@@ -712,8 +712,8 @@ namespace IxleLix
 
                     job.SetItemValue("service_id", order.ServiceID.ToString());
 
-                    // The order's value wins; 2023_r3 is used when the order has none.
-                    job.SetItemValue("use_database", order.Items.GetValueFromId("useDatabase", "2023_r3"));
+                    // The order's value wins; 2013R3 is used when the order has none.
+                    job.SetItemValue("use_database", order.Items.GetValueFromId("useDatabase", "2013R3"));
 
                     msj.Jobs = new Parameters();
                     msj.Job = job;

@@ -204,8 +204,8 @@ namespace IxleLix
                     }
 
                     finishItemID = mmk.FinishItemID;
-                    // A SupplyChainID that is not numeric throws here. The catch below then skips
-                    // the status update.
+                    // A SupplyChainID that is not numeric throws here. The catch below then reports
+                    // the failure.
                     supplyChainID = Convert.ToInt64(mmk.SupplyChainID);
                 }
                 else
@@ -230,6 +230,15 @@ namespace IxleLix
             catch (Exception ex)
             {
                 Hlp.SetProgressMessage("Error: " + ex.Message);
+                progressPercent = -1;
+                progressMessage = "Error: something went wrong. please try again";
+                try
+                {
+                    Hlp.MsoWS.Processor_UpdateStatus_Mailmark_B(Order.OrderID, progressPercent, progressMessage, 0, 0);
+                }
+                catch (Exception)
+                {
+                }
             }
 
             timer2.Stop();
@@ -303,7 +312,7 @@ namespace IxleLix
 
         /// <summary>
         /// This publishes the address CSV, a renamed e-manifest, and the item data CSV. Exceptions
-        /// are swallowed, so a failure can leave some files uploaded and others not.
+        /// are passed to the caller, so a failure can leave some files uploaded and others not.
         /// </summary>
         private void UploadFiles_Mailmark_B_1(ProcessorOrder order)
         {
@@ -364,6 +373,7 @@ namespace IxleLix
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    throw;
                 }
             }
         }
@@ -437,6 +447,7 @@ namespace IxleLix
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    throw;
                 }
             }
         }

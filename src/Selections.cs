@@ -149,9 +149,9 @@ namespace IxleLix
                             // With undersizedDirects set, a small Direct is folded only when
                             // another selection already sits in its sub-range.
                             bool noprevOfMinSize = true;
-                            // Sub-range is code*100+1 to code*100+99; for 12345 that is 1234501 to
-                            // 1234599.
-                            long fromSSC = newSSC * 100;
+                            // Sub-range is prefix*100+1 to prefix*100+99, where prefix is the first
+                            // three digits; for 12345 that is 12301 to 12399.
+                            long fromSSC = Convert.ToInt64(newSSC.ToString().Substring(0, 3)) * 100;
                             long toSSC = fromSSC + 99;
                             fromSSC = fromSSC + 1;
                             foreach (Selection s2 in this)

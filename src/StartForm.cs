@@ -381,6 +381,10 @@ namespace IxleLix
                                   MessageBoxIcon.Error);
                             }
                         }
+                        else
+                        {
+                            this.Show();
+                        }
                     }
                     else
                     {
@@ -520,6 +524,10 @@ namespace IxleLix
                             MessageBox.Show("Error: " + ex.Message, "IxleLix Error", MessageBoxButtons.OK,
                               MessageBoxIcon.Error);
                         }
+                    }
+                    else
+                    {
+                        this.Show();
                     }
                 }
                 else

@@ -91,6 +91,18 @@ namespace IxleLix
                 chkDisablePifMatching.Visible = true;
                 lblDisablePifMatching.Visible = true;
 
+                // Without barcoding rights, existing DPS is forced on and locked.
+                if (Hlp.MsoWS.AllowBarcoding == true)
+                {
+                    chkDisablePifMatching.Checked = Hlp.CurrentJob.GetItemValue("disable_pif_matching", "N") == "Y";
+                    chkDisablePifMatching.Enabled = true;
+                }
+                else
+                {
+                    chkDisablePifMatching.Checked = true;
+                    chkDisablePifMatching.Enabled = false;
+                }
+
                 // In test mode the box is shown but locked, and the label explains the DPS default
                 // used instead.
                 if (Hlp.TestMode_UKMail == true)
@@ -344,6 +356,10 @@ namespace IxleLix
             {
                 minimumSelectionMin = 1;
                 minimumSelectionMax = 1;
+            }
+            else
+            {
+                minimumSelectionMax = 1000;
             }
         }
 

@@ -512,6 +512,11 @@ namespace IxleLix
                     cmdProcess.Enabled = true;
                     break;
             }
+
+            if (uploadCount > 0)
+            {
+                cmdProcess.Enabled = false;
+            }
         }
 
         private void statusBarUpdate()
@@ -639,19 +644,26 @@ namespace IxleLix
                             Hlp.DeleteFile(Folder + "\\labels.pdf");
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("Error Item Data Export: " + result.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    }
 
-                    // The count and the Processed status are saved whenever the import succeeded,
-                    // whether or not the item CSV export succeeded.
-                    itemCount = mailmarkRecords.Count;
+                    // The count and the Processed status are saved only when the item CSV export
+                    // succeeded.
+                    if (result.Success)
+                    {
+                        itemCount = mailmarkRecords.Count;
 
-                    jobMailmark.SetItemValue("item_count", itemCount.ToString());
-                    jobAllMailmark.SetItemValue("item_count", itemCount.ToString());
-                    jobMailmark.SetItemValue("job_status_desc", "Processed");
+                        jobMailmark.SetItemValue("item_count", itemCount.ToString());
+                        jobAllMailmark.SetItemValue("item_count", itemCount.ToString());
+                        jobMailmark.SetItemValue("job_status_desc", "Processed");
 
-                    jobs.Save(true);
-                    JobsAll.Save(true);
+                        jobs.Save(true);
+                        JobsAll.Save(true);
 
-                    refreshControls();
+                        refreshControls();
+                    }
 
                     Hlp.ProgressMessage = "Finished Processing at: " + Hlp.FormatDateTime(DateTime.Now);
                     statusBarUpdate();
@@ -879,6 +891,11 @@ namespace IxleLix
                         }
                     }
                 }
+
+                jobMailmark.SetItemValue("upload_count", uploadCount.ToString());
+                jobAllMailmark.SetItemValue("upload_count", uploadCount.ToString());
+                jobs.Save(true);
+                JobsAll.Save(true);
 
                 // The next timer tick sees run as false, stops the timer and clears the progress
                 // message.

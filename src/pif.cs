@@ -93,6 +93,7 @@ namespace IxleLix
                   }
 
                   cn.Close();
+                  partitionTag = "";
                 }
 
                 // Only a space or an uppercase letter opens a partition. For any other first
@@ -205,7 +206,7 @@ namespace IxleLix
                 // .c01 file leaves totalCount at 0, which would give infinity.
                 progressPercent = (rowCount * 100) / totalCount;
                 Hlp.SetProgressMessage(string.Format("Importing PIF file: {0}%", progressPercent.ToString("0.00")));
-                Hlp.ProgressPercent = Convert.ToInt16(progressPercent);
+                Hlp.ProgressPercent = Convert.ToInt16(Math.Min(progressPercent, 100));
                 if (Hlp.ProgressPercent < 1)
                   Hlp.ProgressPercent = 1;
                 if (Hlp.ProgressPercent > 100)
@@ -214,7 +215,7 @@ namespace IxleLix
 
                 // Every 20,000 rows the transaction is committed and restarted. This bounds
                 // transaction size, and work is committed as it goes if a later step fails.
-                if (rowCount % 20000 == 0)
+                if (rowCount % 20000 == 0 && cn != null && cn.State == ConnectionState.Open)
                 {
                   transaction.Commit();
                   transaction = cn.BeginTransaction();
@@ -397,7 +398,7 @@ namespace IxleLix
               {
                 progressPercent = (rowCount * 100) / totalCount;
                 Hlp.SetProgressMessage(string.Format("Importing PIF file: {0} - {1}% - {2}K records", firstCharacter, progressPercent.ToString("0.00"), rowCount / 1000));
-                Hlp.ProgressPercent = Convert.ToInt16(progressPercent);
+                Hlp.ProgressPercent = Convert.ToInt16(Math.Min(progressPercent, 100));
                 if (Hlp.ProgressPercent < 1)
                   Hlp.ProgressPercent = 1;
                 if (Hlp.ProgressPercent > 100)
@@ -488,7 +489,7 @@ namespace IxleLix
               if (letterIs != "")
               {
                 pifFileAvailable = false;
-                cn.Close();
+                if (cn != null) cn.Close();
               }
               pifDb = pifFolder + @"\pif_" + firstChar.ToLower() + ".accdb";
               if (File.Exists(pifDb))

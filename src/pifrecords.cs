@@ -297,6 +297,10 @@ namespace IxleLix
                         if (displayaddress.Contains(searchfor))
                         {
                             foundcount = foundcount + 1;
+                        }
+
+                        if (displayaddress.Contains(searchfor) && !exactfound)
+                        {
                             dps = pifrecord.Dps;
                             checkdigit = pifrecord.Checkdigit;
 

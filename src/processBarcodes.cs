@@ -349,6 +349,12 @@ namespace IxleLix
                             case "20x20":
                                 myBarcode.DataMatrix.Size = TECIT.TBarCode.DataMatrixSize.S20x20;
                                 break;
+                            case "24x24":
+                                myBarcode.DataMatrix.Size = TECIT.TBarCode.DataMatrixSize.S24x24;
+                                break;
+                            case "36x36":
+                                myBarcode.DataMatrix.Size = TECIT.TBarCode.DataMatrixSize.S36x36;
+                                break;
                             default:
                                 myBarcode.DataMatrix.Size = TECIT.TBarCode.DataMatrixSize.Automatic;
                                 break;

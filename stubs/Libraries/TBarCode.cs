@@ -22,7 +22,7 @@ namespace TECIT.TBarCode
 
     public enum DataMatrixFormat { DataMatrix, ECC200 }
 
-    public enum DataMatrixSize { Automatic, S7x7, S9x9, S29x29, S8x18, S8x32, S10x10, S12x12, S14x14, S16x16, S16x36, S16x48, S20x20, S24x24, S32x32 }
+    public enum DataMatrixSize { Automatic, S7x7, S9x9, S29x29, S8x18, S8x32, S10x10, S12x12, S14x14, S16x16, S16x36, S16x48, S20x20, S24x24, S32x32, S36x36 }
 
     public enum EncodingMode { Automatic }
 

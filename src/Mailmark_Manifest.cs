@@ -259,9 +259,9 @@ namespace IxleLix
                 {
                     if (MessageBox.Show("Create manifest?", "Manifest", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
-                        // Every stored manifest for this supply chain is checked, including
-                        // deleted ones. Both sides are compared as raw text.
-                        foreach (Parameter manifest in Hlp.Mailmark.Manifests.Where(x => x.Group == this.SupplyChainID))
+                        // Every manifest for this supply chain that is not deleted is checked.
+                        // Both sides are compared as raw text.
+                        foreach (Parameter manifest in Hlp.Mailmark.Manifests.Where(x => x.Group == this.SupplyChainID && x.Status != ItemStatusCode.Deleted))
                         {
                             if (manifest.GetItemValue("handover_date") == txtHandoverDate.Text)
                             {

@@ -195,9 +195,9 @@ namespace IxleLix.Tests
 
         /// <summary>
         /// Selections and containers on a small set: postcodes give their direct selections, a
-        /// postcode the data does not know falls to its town's residue and an unknown place to
-        /// 99999; directs under the minimum fold into their residue, and containers hold as many
-        /// items as the container weight allows.
+        /// postcode the data does not know falls to its town's residue (also after a quoted comma)
+        /// and an unknown place to 99999; directs under the minimum fold into their residue, and
+        /// containers hold as many items as the container weight allows.
         /// </summary>
         [Fact]
         public void SelectionsFollowTheMinimumAndContainersTheWeight()
@@ -208,7 +208,7 @@ namespace IxleLix.Tests
                 MailsortRecords records = Import("Name,Address1,Address2,Town,Postcode",
                     "A,1 High St,,OXFORD,OX1 1AA", "B,2 High St,,OXFORD,OX1 2AB", "C,3 Bank St,,OXFORD,OX2 6AA",
                     "D,4 Mill Lane,,OXFORD,OX3 7AA", "E,5 Kings Parade,,CAMBRIDGE,CB1 1AA", "F,6 Trinity St,Newnham,CAMBRIDGE,CB9 9ZZ",
-                    "G,7 Nowhere Lane,,NOWHERE,ZZ9 9ZZ");
+                    "G,7 Nowhere Lane,,NOWHERE,ZZ9 9ZZ", "H,\"Flat 1, 8 Trinity St\",Newnham,CAMBRIDGE,CB9 9ZY");
                 records.MatchData1();
                 records.UpdateCountyTown();
                 records.MatchCounty();
@@ -220,10 +220,10 @@ namespace IxleLix.Tests
                 job.SetItemValue("max_container_weight", "250");
                 selections.ProcessContainers(job);
 
-                Assert.Equal(new[] { "281 Residue 1 1", "282 Residue 2 1", "28101 Direct 3 2", "99999 NoMatch 1 1" },
+                Assert.Equal(new[] { "281 Residue 1 1", "282 Residue 3 2", "28101 Direct 3 2", "99999 NoMatch 1 1" },
                     selections.OrderBy(x => x.SelectionCode).Select(x => x.SelectionCode + " " + x.SelectionType + " " + x.ItemCount + " " + x.ContainerCount));
-                Assert.Equal(new long[] { 28101, 28101, 28101, 281, 282, 282, 99999 }, records.Skip(1).Select(x => x.FinalSSC));
-                Assert.Equal(new[] { 3L, 2L, 3L, 2L, 1L }, new[] { selections.eligible_direct_items, selections.eligible_direct_containers, selections.eligible_residue_items, selections.eligible_residue_containers, selections.not_eligible_items });
+                Assert.Equal(new long[] { 28101, 28101, 28101, 281, 282, 282, 99999, 282 }, records.Skip(1).Select(x => x.FinalSSC));
+                Assert.Equal(new[] { 3L, 2L, 4L, 3L, 1L }, new[] { selections.eligible_direct_items, selections.eligible_direct_containers, selections.eligible_residue_items, selections.eligible_residue_containers, selections.not_eligible_items });
                 Assert.Equal("2", job.GetItemValue("max_container_size"));
             });
         }

@@ -40,6 +40,13 @@ namespace IxleLix.Tests
                 // The Processor's log has the order (a Processor that has matched no DPS too).
                 string log = Path.Combine(Hlp.ResultFilesFolder, string.Format("processor_{0:yyyy_MM}_log.txt", DateTime.Today));
                 Assert.Contains(orderID + ", Bus-Lo-MMK-2, ", File.ReadAllText(log));
+
+                // An order that names no selection data is sorted on the current set all the same.
+                orderID = Run(122, "M", EManifestJobTests.SortedAddresses(), "itemFormat=Letters", "itemWeight=20", "minimumSelection=25", "orderRef=WEB MSO 2",
+                    "accountNumber=1234567", "accountName=Ixle Mailings", "posterName=Ixle Mailings Ltd", "posterAd1=1 High Street",
+                    "posterPostcode=OX1 1AA", "container=Bags", "maxContainerWeight=11000", "maxContainerSize=0", "useExistingDPS=Y");
+                Assert.Equal(100, Order(orderID).PercentComplete);
+                Assert.Equal("30", GeneralDB.Processor_Order_Item_Get(orderID, "full_postcode_eligible_items"));
             });
         }
 

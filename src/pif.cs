@@ -55,7 +55,7 @@ namespace IxleLix
         {
           Hlp.DeleteFolderContents(pifFolder);
           totalCount = 30800000;
-          Hlp.ProgressPercent = (int)1;
+          Hlp.ProgressPercent = 1;
           Hlp.DoEvents();
         }
 
@@ -293,7 +293,7 @@ namespace IxleLix
         {
           Hlp.DeleteFolderContents(pifFolder);
           totalCount = 30800000;
-          Hlp.ProgressPercent = (int)1;
+          Hlp.ProgressPercent = 1;
           Hlp.DoEvents();
         }
 

@@ -242,7 +242,6 @@ namespace IxleLix
             cmdSubmitBatch.Enabled = false;
             cmdRemoveItemsFromBatch.Enabled = false;
             cmdCancelBatch.Enabled = false;
-            cmdRescheduleBatch.Enabled = false;
 
             
 
@@ -966,6 +965,8 @@ namespace IxleLix
 
             this.orderIdBarcode = 0;
             runProcess();
+            // runProcess runs the whole upload chain, so the step ends here and the timer stops.
+            this.processStep = "";
         }
 
         private void execute_complete()

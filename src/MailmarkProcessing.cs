@@ -361,6 +361,7 @@ namespace IxleLix
                 SupplyChainID = Job.GetItemValue("supply_chain_id", "00000000");
                 MailmarkRecords.SupplyChainID = SupplyChainID;
                 MailmarkRecords.ExportItemDataCsv_UKMail(resultFolderName + string.Format(@"\{0}_Item_Data_national.csv", JobID));
+                MailmarkRecords.BatchReference = JobID + "_Zonal";
                 MailmarkRecords.ExportItemDataCsv_UKMail(resultFolderName + string.Format(@"\{0}_Item_Data_zonal.csv", JobID));
                 // This path defaults to png images, while the other export paths default to gif.
                 MailmarkRecords.BarcodeFileType = Job.GetItemValue("barcode_file_type", "png");

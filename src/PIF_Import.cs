@@ -183,8 +183,10 @@ namespace IxleLix
                     }
                 }
                 // Close is disabled for the whole import because ControlBox is false, which makes
-                // it the only way the form offers to leave mid-import.
+                // it the only way the form offers to leave mid-import. Start Import is disabled too,
+                // so a click while the import pumps messages cannot start a second one inside it.
                 cmdClose.Enabled = false;
+                cmdStartImport.Enabled = false;
                 // DPS is matched on this machine from now on, as closing the form would store it.
                 Hlp.Parameters.SetItemValue("Application", "Parameters", "RunDpsOnline", chkRunDpsOnline.Checked ? "Y" : "N");
                 Hlp.ProgressMessage = "PIF Import Starting";
@@ -195,14 +197,14 @@ namespace IxleLix
                 string fileName = txtFileName.Text;
                 // The import runs on the UI thread and blocks it, so timer1 ticks (every 250 ms)
                 // only arrive while the message queue is being pumped.
-                pif.Import(fileName);
-                // The other four parts are found by replacing "c01" in the chosen path, so all
-                // five files must sit together with matching names. Replace is case-sensitive and
-                // changes every "c01" in the path, folder names included.
-                pif.Import(fileName.Replace("c01", "c02"));
-                pif.Import(fileName.Replace("c01", "c03"));
-                pif.Import(fileName.Replace("c01", "c04"));
-                pif.Import(fileName.Replace("c01", "c05"));
+                // The five parts are found by giving the chosen path the extensions .c01 to .c05,
+                // so all five files must sit together with matching names, whichever part was
+                // chosen.
+                pif.Import(System.IO.Path.ChangeExtension(fileName, "c01"));
+                pif.Import(System.IO.Path.ChangeExtension(fileName, "c02"));
+                pif.Import(System.IO.Path.ChangeExtension(fileName, "c03"));
+                pif.Import(System.IO.Path.ChangeExtension(fileName, "c04"));
+                pif.Import(System.IO.Path.ChangeExtension(fileName, "c05"));
                 Hlp.ProgressPercent = 100;
                 Hlp.ProgressMessage = "PIF Import Complete";
                 statusBarUpdate();
@@ -306,7 +308,8 @@ namespace IxleLix
             {
                 txtFileName.Enabled = true;
                 cmdOpenFileDialog.Enabled = true;
-                cmdStartImport.Enabled = true;
+                // Start Import waits for an import file, as on load.
+                cmdStartImport.Enabled = txtFileName.Text != "";
                 lblAlternativePifFolder.Enabled = true;
                 txtAlternativePifFolder.Enabled = true;
                 cmdSelectAlternativePifFolder.Enabled = true;

@@ -239,9 +239,9 @@ namespace IxleLix
                 Directory.CreateDirectory(dFolder);
             }
             dFolder += "\\" + selectionFileLocation;
-            // Only a folder that did not exist yet triggers the download. If the folder is already
-            // there, nothing is fetched again, even when it is empty.
-            if (!Directory.Exists(dFolder))
+            // The download runs while the release folder lacks its SORTAZ.DAT, so a folder left
+            // empty by a failed download is filled on a later call.
+            if (!File.Exists(dFolder + "\\SORTAZ.DAT"))
             {
                 Directory.CreateDirectory(dFolder);
 
@@ -1141,7 +1141,7 @@ namespace IxleLix
             {
                 if (Selectiontype == "wholesale")
                 {
-                    LoadSORTAZ(FolderMailsort);
+                    LoadSORTAZ("Wholesale\\" + FolderWholesale);
                 }
                 else
                 {
@@ -1215,16 +1215,12 @@ namespace IxleLix
 		public Sort2Record GetSort2(long selectionCode)
 		{
 			Sort2Record s2 = null; 
-            // When the list is not loaded yet, this call only loads it and returns a blank record.
-            // The search runs on later calls.
+            // When the list is not loaded yet, this call loads it before the search.
             if (this.Sort2 == null)
             {
 				LoadSORTB(FolderMailsort);
             }
-			else
-			{
                 s2 = this.Sort2.Find(item => item.SelectionCode.Equals(selectionCode));
-            }
 			
 			if (s2 == null)
 				s2 = new Sort2Record();
@@ -1242,10 +1238,7 @@ namespace IxleLix
 			{
                 LoadSORTB(FolderMailsort);
             }
-			else
-			{
                 s3 = this.Sort3.Find(item => item.SelectionCode.Equals(selectionCode));
-            }
 
 			if (s3 == null)
 				s3 = new Sort3Record();
@@ -1263,12 +1256,9 @@ namespace IxleLix
 			{
                 LoadSORTC(FolderMailsort);
             }
-			else
-			{
                 // The input is upper-cased, but the stored town is not. A match needs the file's
                 // towns to be in upper case already.
                 s4 = this.Sort4.Find(item => item.PostTown.Equals(posttown.ToUpper()));
-            }
 
 			if (s4 == null)
 				s4 = new Sort4Record();
@@ -1286,10 +1276,7 @@ namespace IxleLix
 			{
                 LoadSORTD(FolderMailsort);
             }
-			else
-			{
 				s5 = this.Sort5.Find(item => item.AreaCode.Equals(areacode));
-			}
 			if (s5 == null)
 				s5 = new Sort5Record();
 
@@ -1306,10 +1293,7 @@ namespace IxleLix
 			{
                 LoadSORTD(FolderMailsort);
             }
-			else
-			{
                 s6 = this.Sort6.Find(item => item.SelectionCode.Equals(selectionCode));
-            }
 
 			if (s6 == null)
 				s6 = new Sort6Record();
@@ -1392,16 +1376,12 @@ namespace IxleLix
         public Sort48Record GetSort48(long selectionCode)
         {
             Sort48Record s48 = null;
-            // On the first call this loads the table and returns a blank record, like the SORTB
-            // lookups.
+            // On the first call this loads the table before the search, like the SORTB lookups.
             if (this.Sort48 == null)
             {
                 LoadSORT48(FolderMailsort);
             }
-            else
-            {
                 s48 = Sort48.Find(item => item.SSC.Equals(selectionCode));
-            }
 
             if (s48 == null)
                 s48 = new Sort48Record();
@@ -1414,15 +1394,13 @@ namespace IxleLix
         //************************************************************************
         public long GetSort48SelectionCode(long selectionCode)
         {
-            // The input code is the fallback. It is returned unchanged when the table is being
-            // loaded or has no row for it.
+            // The input code is the fallback. It is returned unchanged when the table has no row
+            // for it.
             long sc = selectionCode;
             if (this.Sort48 == null)
             {
                 LoadSORT48(FolderMailsort);
             }
-            else
-            {
                 try
                 {
                     // When there is no row, Find returns null and reading SSC48 throws. The catch
@@ -1433,7 +1411,6 @@ namespace IxleLix
                 {
                     string st = ex.Message;
                 }
-            }
 
             return sc;
         }
@@ -1448,8 +1425,6 @@ namespace IxleLix
             {
                 LoadSORT49(FolderMailsort);
             }
-            else
-            {
                 try
                 {
                     // This reads SSC48 because the 49-way rows reuse Sort48Record.
@@ -1459,7 +1434,6 @@ namespace IxleLix
                 {
                     string st = ex.Message;
                 }
-            }
 
             return sc;
         }
@@ -1496,6 +1470,7 @@ namespace IxleLix
             SortFL = null;
             MechFL = null;
             Sort48 = null;
+            Sort49 = null;
             CageBreaks = null;
         }
     }

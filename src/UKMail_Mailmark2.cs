@@ -726,6 +726,7 @@ namespace IxleLix
                     // The item data file is written first. Barcode data, images and labels are
                     // only produced if it succeeds, and the upload later reads this same file.
                     Response response = mailmarkRecords.ExportItemDataCsv_UKMail(itemDataFileName);
+                    bool itemDataExported = response.Success;
                     if (response.Success)
                     {
                         mailmarkRecords.BarcodeFileType = jobMailmark.GetItemValue("barcode_file_type", "png");
@@ -781,15 +782,24 @@ namespace IxleLix
 
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("Error Item Data Export: " + response.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    }
 
-                    itemCount = mailmarkRecords.Count;
-                    jobMailmark.SetItemValue("item_count", itemCount.ToString());
-                    jobAllMailmark.SetItemValue("item_count", itemCount.ToString());
-                    jobMailmark.SetItemValue("job_status_desc", "Processed");
+                    // The count and the Processed status are saved only when the item data file
+                    // was written.
+                    if (itemDataExported)
+                    {
+                        itemCount = mailmarkRecords.Count;
+                        jobMailmark.SetItemValue("item_count", itemCount.ToString());
+                        jobAllMailmark.SetItemValue("item_count", itemCount.ToString());
+                        jobMailmark.SetItemValue("job_status_desc", "Processed");
 
-                    jobs.Save(true);
-                    JobsAll.Save(true);
-                    refreshControls();
+                        jobs.Save(true);
+                        JobsAll.Save(true);
+                        refreshControls();
+                    }
 
                     Hlp.ProgressMessage = "Finished Processing at: " + Hlp.FormatDateTime(DateTime.Now);
                     statusBarUpdate();
@@ -1037,6 +1047,11 @@ namespace IxleLix
                         }
                     }
                 }
+                // The count is saved at once, so a form closed without OK still knows what was sent.
+                jobMailmark.SetItemValue("upload_count", uploadCount.ToString());
+                jobAllMailmark.SetItemValue("upload_count", uploadCount.ToString());
+                jobs.Save(true);
+                JobsAll.Save(true);
                 run = false;
                 refreshControls();
             }
@@ -1105,6 +1120,7 @@ namespace IxleLix
                     // with the carrier even if the form is not closed with OK.
                     jobMailmark.DeleteItem("batch_submitted");
                     jobMailmark.SetItemValue("job_status_desc", "Cancelled");
+                    jobMailmark.SetItemValue("spoils_count", spoilsCount.ToString());
                     jobs.Save(true);
                     refreshControls();
                     MessageBox.Show("The batch has been cancelled", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
@@ -1158,13 +1174,14 @@ namespace IxleLix
                     else
                     {
                         // first check for lists like 180801799-180801899
-                        if (s1.Contains("-") == true)
+                        string[] x1 = s1.Split(Convert.ToChar('-'));
+                        long lowID;
+                        long highID;
+                        if (x1.Length == 2 && long.TryParse(x1[0].Trim(), out lowID) && long.TryParse(x1[1].Trim(), out highID))
                         {
                             // A range is expanded in full on both ends. If the low value is above
-                            // the high value, nothing is added.
-                            string[] x1 = s1.Split(Convert.ToChar('-'));
-                            long lowID = Convert.ToInt64(x1[0]);
-                            long highID = Convert.ToInt64(x1[1]);
+                            // the high value, nothing is added. A range whose ends are not whole
+                            // numbers is listed as invalid.
                             for (long i = lowID; i <= highID; i++)
                             {
                                 distinctIds.Add(i);
@@ -1237,6 +1254,7 @@ namespace IxleLix
                         // not just this upload.
                         spoilsCount = spoilsCount + response.AffectedCount;
                         jobMailmark.SetItemValue("job_status_desc", spoilsCount.ToString() + " spoils uploaded");
+                        jobMailmark.SetItemValue("spoils_count", spoilsCount.ToString());
                         jobs.Save(true);
                         MessageBox.Show(string.Format("{0} spoils items were uploaded", spoilsCount), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     }

@@ -383,9 +383,8 @@ namespace IxleLix
                   }
 
                   newVersionOfCurrentLine = currentLine + add1 + add2 + add3;
-                  // No line separator is added, so output rows are only delimited by their fixed
-                  // widths.
-                  outFile += newVersionOfCurrentLine;
+                  // Each output row ends with a line break.
+                  outFile += newVersionOfCurrentLine + Hlp.CrLf;
                 }
               }
               catch (Exception ex)

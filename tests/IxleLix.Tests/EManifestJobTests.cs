@@ -56,6 +56,12 @@ namespace IxleLix.Tests
             actions.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
         }
 
+        /// <summary>The same for a dialog type the tests can't name, such as a file dialog's form.</summary>
+        public static void OnShown(Type type, Action<Form> action)
+        {
+            actions.Add(new KeyValuePair<Type, Action<Form>>(type, action));
+        }
+
         private static void formAdded(object sender, EventArgs e)
         {
             Form form = (Form)sender;
@@ -398,13 +404,13 @@ namespace IxleLix.Tests
                 string[] buttons = { "cmdUpload", "cmdCancelBatch", "cmdRemoveItemsFromBatch", "cmdSubmitBatch", "cmdOK", "cmdCancel", "cmdRescheduleBatch" };
                 var expected = new Dictionary<long, string>
                 {
-                    { 30, "cmdUpload cmdCancel | Step 3 - Allocated to manifest" },
-                    { 31, "cmdCancel | Step 3 - Upload started" },
-                    { 32, "cmdCancelBatch cmdCancel | Step 3 - Batch created" },
-                    { 33, "cmdRemoveItemsFromBatch cmdSubmitBatch cmdCancel | Step 3 - Items uploaded" },
-                    { 34, "cmdRemoveItemsFromBatch cmdSubmitBatch cmdCancel | Step 3 - Spoils uploaded" },
-                    { 35, "cmdCancelBatch cmdRemoveItemsFromBatch cmdSubmitBatch cmdCancel | Step 3 - Batch reviewed" },
-                    { 36, "cmdCancelBatch cmdOK | Step 3 - Batch submitted" },
+                    { 30, "cmdUpload cmdCancel cmdRescheduleBatch | Step 3 - Allocated to manifest" },
+                    { 31, "cmdCancel cmdRescheduleBatch | Step 3 - Upload started" },
+                    { 32, "cmdCancelBatch cmdCancel cmdRescheduleBatch | Step 3 - Batch created" },
+                    { 33, "cmdRemoveItemsFromBatch cmdSubmitBatch cmdCancel cmdRescheduleBatch | Step 3 - Items uploaded" },
+                    { 34, "cmdRemoveItemsFromBatch cmdSubmitBatch cmdCancel cmdRescheduleBatch | Step 3 - Spoils uploaded" },
+                    { 35, "cmdCancelBatch cmdRemoveItemsFromBatch cmdSubmitBatch cmdCancel cmdRescheduleBatch | Step 3 - Batch reviewed" },
+                    { 36, "cmdCancelBatch cmdOK cmdRescheduleBatch | Step 3 - Batch submitted" },
                 };
                 foreach (KeyValuePair<long, string> status in expected)
                 {

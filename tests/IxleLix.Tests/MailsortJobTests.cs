@@ -205,6 +205,8 @@ namespace IxleLix.Tests
             TestEnv.Run(() =>
             {
                 Start();
+                // The lists as a job back on the ordinary set after a UK Mail job finds them: emptied, loaded as they are asked for.
+                Hlp.Mailsort.SystemData.ResetSortLists();
                 MailsortRecords records = Import("Name,Address1,Address2,Town,Postcode",
                     "A,1 High St,,OXFORD,OX1 1AA", "B,2 High St,,OXFORD,OX1 2AB", "C,3 Bank St,,OXFORD,OX2 6AA",
                     "D,4 Mill Lane,,OXFORD,OX3 7AA", "E,5 Kings Parade,,CAMBRIDGE,CB1 1AA", "F,6 Trinity St,Newnham,CAMBRIDGE,CB9 9ZZ",

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -112,7 +113,16 @@ namespace IxleLix.Tests
             Setup setup = TestEnv.OpenForm<Setup>();
             Modal.Click(setup, "cmdOpenPIF_Import");
             PIF_Import pif = TestEnv.OpenForm<PIF_Import>();
-            TestEnv.Get<TextBox>(pif, "txtFileName").Text = Path.Combine(TestEnv.DataFolder, "pif", "pif.c01");
+            Assert.False(TestEnv.Get<Button>(pif, "cmdStartImport").Enabled);
+            // The set's second part is picked in the file dialog: the import takes all five parts.
+            Modal.OnShown(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), dialog =>
+            {
+                OpenFileDialog files = TestEnv.Get<OpenFileDialog>(pif, "openFileDialog1");
+                Control Part(string name) => (Control)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(files);
+                Part("fileNameComboBox").Text = Path.Combine(TestEnv.DataFolder, "pif", "pif.c02");
+                ((Button)Part("openSaveButton")).PerformClick();
+            });
+            Modal.Click(pif, "cmdOpenFileDialog");
             Hlp.MsoWS.AllowBarcoding = true;
             try
             {

@@ -16,6 +16,10 @@ namespace IxleLix.Tests
                 MailsortJobTests.Start();
                 Hlp.CustomerID = 423;
                 Hlp.MsoWS.AllowMailsort = true;
+                // The wholesale release folder as a failed download leaves it: there, but empty.
+                string wholesale = Path.Combine(Hlp.WorkFilesFolder, "Royal Mail", "Selection Files", "Wholesale", "2013_r3_db");
+                if (Directory.Exists(wholesale)) Directory.Delete(wholesale, true);
+                Directory.CreateDirectory(wholesale);
                 try
                 {
                     UKMail_Parameters1 p1 = OpenParameters1();

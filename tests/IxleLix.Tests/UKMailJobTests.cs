@@ -72,7 +72,49 @@ namespace IxleLix.Tests
                     }
                     // Zones A and B are cheaper than the national rate, C dearer, D the same.
                     Assert.Equal("ZZZNNNNNN", string.Concat(import.Select(line => line[234])));
+                    string jobID = Hlp.JobID;
                     status.Close();
+
+                    // Its Mailmark step, with the eMHS and UK Mail stand-ins entered in Setup → Mailmark Setup.
+                    Modal.Reset();
+                    Setup setup = new Setup();
+                    setup.Show();
+                    EManifestJobTests.EnterMailmarkSetup(setup);
+                    Modal.Click(setup, "cmdMailmarkSetup");
+                    Mailmark_Setup mm = TestEnv.OpenForm<Mailmark_Setup>();
+                    TestEnv.Get<TextBox>(mm, "txtUKMailTestUrl").Text = "http://127.0.0.1:8734/sst/item_manifest-1";
+                    TestEnv.Get<TextBox>(mm, "txtUKMailTestUserName").Text = "ixlelix-ukmail";
+                    TestEnv.Get<TextBox>(mm, "txtUKMailTestPassword").Text = "StandIn-8734";
+                    Modal.Click(mm, "cmdOK");
+                    setup.Close();
+                    // The supply chains fetched from the portal (the supply chain list's Refresh), then the step's form, opened for the job as UKMail_Mailmark1 opens it.
+                    Assert.True(Hlp.Mailmark.RefreshSupplyChainIDList().Success);
+                    Func<UKMail_Mailmark2> openJob = () =>
+                    {
+                        UKMail_Mailmark2 form = new UKMail_Mailmark2 { JobID = jobID, JobsAll = Hlp.Jobs, SupplyChainID = "1000001", IsNew = false };
+                        form.Show();
+                        return form;
+                    };
+                    UKMail_Mailmark2 mailmark = openJob();
+                    // The form counts every record but its item data file holds the national-rate (N) ones only: the N rows are processed.
+                    string nationalRate = Path.Combine(Hlp.WorkFilesFolder, "ukmail_addresses_n.csv");
+                    File.WriteAllLines(nationalRate, addresses.Where((line, n) => n == 0 || line.Split(',')[4] == "N"));
+                    TestEnv.Get<TextBox>(mailmark, "txtFileName").Text = nationalRate;
+                    Modal.Click(mailmark, "cmdProcess");
+                    Modal.Answer("Upload all items to your UK Mail", DialogResult.Yes);
+                    Modal.Click(mailmark, "cmdUploadItems");
+                    Assert.True(TestEnv.Get<TextBox>(mailmark, "txtItemsAppended").Text == "20", string.Join(" | ", TestEnv.Messages));
+                    // A spoils range whose end is not a number is listed as invalid.
+                    TestEnv.Get<TextBox>(mailmark, "txtSpoilsList").Text = "3-x";
+                    Modal.Answer("Remove spoiled items from batch?", DialogResult.Yes);
+                    Modal.Click(mailmark, "cmdRemoveSpoils");
+                    Assert.EndsWith("The list included invalid numbers: \n\r3-x", TestEnv.Messages.Last());
+                    // Closed without OK (its Cancel button is hidden: the window's close box) and opened again, the job shows its items uploaded and offers no second upload.
+                    mailmark.Close();
+                    mailmark = openJob();
+                    Assert.Equal("20", TestEnv.Get<TextBox>(mailmark, "txtItemsAppended").Text);
+                    Assert.False(TestEnv.Get<Button>(mailmark, "cmdUploadItems").Enabled);
+                    mailmark.Close();
 
                     // A Mailsort job after it in the same session, back on the ordinary set, runs through to its addresses.
                     MailsortJobTests.NewJob(243, "MSO AFTER UKM", null).Close();
